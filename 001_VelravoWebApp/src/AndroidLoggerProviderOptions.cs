@@ -1,0 +1,7 @@
+namespace Velravo.WebApp
+{
+    public class AndroidLoggerProviderOptions
+    {
+        public string Tag { get; set; } = "WebApp";
+    }
+}

@@ -1,0 +1,7 @@
+using Velravo.WebApp;
+
+namespace SyteRel.WebApp
+{
+    public class AuthenticationHandlerOptions : OAuth2AuthenticationServiceOptions
+    { }
+}
