@@ -47,7 +47,7 @@ namespace GarlaVia
             // Correction outranks pulse when choosing the code: an Off event with a correction
             // maps to SunsetCorrection even if PulseDuration is also set, a combination IsValid
             // rejects.
-            result.Function = (byte)(Type == EventType.Off ?
+            result.Function = (byte)(Type == GarlaVia.EventType.Off ?
                 AstroCorrection.HasValue ? Device12B2Function.SunsetCorrection : 
                 PulseDuration.HasValue ? Device12B2Function.AstroOffPulse : Device12B2Function.AstroOff : 
                 AstroCorrection.HasValue ? Device12B2Function.SunriseCorrection : 

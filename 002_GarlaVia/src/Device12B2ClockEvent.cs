@@ -33,7 +33,7 @@ namespace GarlaVia
         {
             var result = base.GetParams();
 
-            result.Function = (byte)(Type == EventType.Off ? Device12B2Function.Off : Device12B2Function.On);
+            result.Function = (byte)(Type == GarlaVia.EventType.Off ? Device12B2Function.Off : Device12B2Function.On);
             // Only the Hours and Minutes components are kept, so seconds and whole days in Time
             // are dropped.
             result.HourStart = (byte)this.Time.Hours;

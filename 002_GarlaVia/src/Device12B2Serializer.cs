@@ -85,7 +85,9 @@ namespace GarlaVia
                 buffer = buffer
                     .Concat(SerializeInternalKeys(data.Keys))
                     .Concat(SerializeInternalHwAddress(data))
-                    .Concat(SerializeInternalDeviceHandle(data));
+                    .Concat(SerializeInternalDeviceHandle(data))
+                    .Concat(SerializeInternalActuators(data.Actuators))
+                    .Concat(SerializeInternalInputs(data.Inputs));
 
             return buffer.ToArray();
         }
@@ -139,6 +141,12 @@ namespace GarlaVia
                         break;
                     case Device12B2Field.InternalDeviceHandle:
                         s += ParseInternalDeviceHandle(data, config, s);
+                        break;
+                    case Device12B2Field.InternalActuators:
+                        s += ParseInternalActuators(data, config, s);
+                        break;
+                    case Device12B2Field.InternalInputs:
+                        s += ParseInternalInputs(data, config, s);
                         break;
                     default:
                         throw new ArgumentException("12B2 field type not recognized: 0x" + config[s - 1].ToString("X2"));
