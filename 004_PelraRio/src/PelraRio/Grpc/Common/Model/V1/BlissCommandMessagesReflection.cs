@@ -9,7 +9,7 @@ using scg = global::System.Collections.Generic;
 namespace PelraRio.Grpc.Common.Model.V1 {
 
   /// <summary>Holder for reflection information generated from protos/bliss-command-messages.proto</summary>
-  public static class BlissCommandMessagesReflection {
+  public static partial class BlissCommandMessagesReflection {
     #region Descriptor
     public static pbr::FileDescriptor Descriptor {
       get { return descriptor; }

@@ -6,18 +6,10 @@ using Google.Protobuf;
 using Google.Protobuf.Collections;
 using Google.Protobuf.Reflection;
 using V1 = PelraRio.Grpc.Common.Model.V1;
-using PelraRio.Common.Models;
 
 namespace PelraRio.Grpc.Common.Model.V1 {
     /// <summary>Holder for reflection information generated from command_messages.proto</summary>
     public static partial class BlissCommandMessagesReflection {
-
-        #region Descriptor
-        /// <summary>File descriptor for command_messages.proto</summary>
-        public static Google.Protobuf.Reflection.FileDescriptor Descriptor {
-            get { return descriptor; }
-        }
-        #endregion
     }
     #region Messages
     // INFO 네이밍 룰

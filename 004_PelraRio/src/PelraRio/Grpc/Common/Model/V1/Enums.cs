@@ -27,10 +27,14 @@ namespace PelraRio.Grpc.Common.Model.V1 {
     [pbr::OriginalName("DEVICE_STATUS_UNAVAILABLE")] Unavailable = 1,
     [pbr::OriginalName("DEVICE_STATUS_OFF")] Off = 2,
     [pbr::OriginalName("DEVICE_STATUS_ON")] On = 3,
+    [pbr::OriginalName("DEVICE_STATUS_DEVICE_PENDING")] DevicePending = 4,
   }
 
   public enum FailReason {
     [pbr::OriginalName("FAIL_REASON_NONE")] None = 0,
+    [pbr::OriginalName("FAIL_REASON_NO_FAIL", PreferredAlias = false)] NoFail = 0,
+    [pbr::OriginalName("FAIL_REASON_UNKNOWN_FAIL_REASON", PreferredAlias = false)] UnknownFailReason = 0,
+    [pbr::OriginalName("FAIL_REASON_AUTHENTICATION_FAIL_FAIL_REASON", PreferredAlias = false)] AuthenticationFailFailReason = 0,
     [pbr::OriginalName("FAIL_REASON_NOT_GRANTED")] NotGranted = 1,
     [pbr::OriginalName("FAIL_REASON_COMMAND_TYPE_NOT_HANDLED")] CommandTypeNotHandled = 2,
     [pbr::OriginalName("FAIL_REASON_MALFORMED_REQUEST")] MalformedRequest = 3,
@@ -51,9 +55,16 @@ namespace PelraRio.Grpc.Common.Model.V1 {
 
   public enum FallbackMode {
     [pbr::OriginalName("FALLBACK_MODE_NONE")] None = 0,
+    [pbr::OriginalName("FALLBACK_MODE_UNSPECIFIED", PreferredAlias = false)] Unspecified = 0,
     [pbr::OriginalName("FALLBACK_MODE_AUTO")] Auto = 1,
     [pbr::OriginalName("FALLBACK_MODE_MANUAL")] Manual = 2,
     [pbr::OriginalName("FALLBACK_MODE_OFF")] Off = 3,
+  }
+
+  public enum UnitOfMeasure {
+    [pbr::OriginalName("UNIT_OF_MEASURE_CELSIUS")] Celsius = 0,
+    [pbr::OriginalName("UNIT_OF_MEASURE_UNKNOWN", PreferredAlias = false)] Unknown = 0,
+    [pbr::OriginalName("UNIT_OF_MEASURE_FAHRENHEIT")] Fahrenheit = 1,
   }
 
 }

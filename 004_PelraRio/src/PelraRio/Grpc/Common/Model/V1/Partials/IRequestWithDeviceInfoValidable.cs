@@ -1,0 +1,4 @@
+namespace PelraRio.Grpc.Common.Model.V1
+{
+    public interface IRequestWithDeviceInfoValidable : IRequestWithDeviceInfo, IRequestValidable { }
+}

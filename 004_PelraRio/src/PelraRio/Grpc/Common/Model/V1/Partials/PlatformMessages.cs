@@ -1,0 +1,4 @@
+namespace PelraRio.Grpc.Common.Model.V1
+{
+    public sealed partial class PlatformCheckRequest : IEntityWithClientInfo { }
+}
