@@ -12,6 +12,7 @@ using GarlaVia.Mobile;
 using PelraRio.Grpc.Common.Model.V1;
 using SyteRel.Model;
 using Microsoft.Extensions.Logging;
+using BlissDevice = SyteRel.Model.BlissDevice;
 
 namespace SyteRel.WebApp;
 

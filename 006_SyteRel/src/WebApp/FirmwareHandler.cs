@@ -64,7 +64,7 @@ namespace SyteRel.WebApp
         {
             if (message.HandlerAction == "check")
             {
-                return HandleGenericMessage(manager, message,
+                return HandleGenericMessage<GetFirmwareInfoRequest, GetFirmwareInfoResponse>(manager, message,
                     GetFirmwareInfoRequest.Parser, client => client.GetFirmwareInfo, cancellationToken);
             }
             else if (message.HandlerAction == "update")

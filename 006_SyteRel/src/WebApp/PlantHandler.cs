@@ -14,6 +14,7 @@ using PelraRio.Grpc.Client;
 using PelraRio.Grpc.Common.Model.V1;
 using SyteRel.Model;
 using Microsoft.Extensions.Logging;
+using DeviceStatus = PelraRio.Grpc.Common.Model.V1.DeviceStatus;
 
 public sealed class PlantHandler : IWebMessageHandler, IAsyncDisposable
 {
@@ -296,7 +297,7 @@ public sealed class PlantHandler : IWebMessageHandler, IAsyncDisposable
                             BlissGateways = storedPlant.Devices.Where((x) => x.Tag == "GATEWAY").Select((x) =>
                             {
                                 var config =
-                                    JsonSerializer.Deserialize<GatewayConfiguration>(x.Configuration, null);
+                                    JsonSerializer.Deserialize<GatewayConfiguration>(x.Configuration, (JsonSerializerOptions)null);
                                 return new
                                 {
                                     Id = x.Id,
@@ -354,7 +355,7 @@ public sealed class PlantHandler : IWebMessageHandler, IAsyncDisposable
                             BlissGateways = storedPlant.DevicesUpdates.Where(x => x.Tag == "GATEWAY").Select(x =>
                             {
                                 var config =
-                                    JsonSerializer.Deserialize<GatewayConfiguration>(x.Configuration, null);
+                                    JsonSerializer.Deserialize<GatewayConfiguration>(x.Configuration, (JsonSerializerOptions)null);
                                 return new
                                 {
                                     Id = x.Id,

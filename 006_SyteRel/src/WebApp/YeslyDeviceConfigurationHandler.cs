@@ -86,7 +86,7 @@ namespace SyteRel.WebApp
                     await HandleReadConfiguration(manager, message, cancellationToken);
                     break;
                 case YeslyDeviceConfigurationActions.AddDevice:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<AddDeviceRequest, AddDeviceResponse>(
                        manager,
                        message,
                        AddDeviceRequest.Parser,
@@ -100,7 +100,7 @@ namespace SyteRel.WebApp
                     await HandleApplyDeviceConfiguration(manager, message, cancellationToken);
                     break;
                 case YeslyDeviceConfigurationActions.UpdateDevice:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<UpdateDeviceRequest, UpdateDeviceResponse>(
                        manager,
                        message,
                        UpdateDeviceRequest.Parser,
@@ -114,7 +114,7 @@ namespace SyteRel.WebApp
                     await HandleResetDevice(manager, message, cancellationToken);
                     break;
                 case YeslyDeviceConfigurationActions.DeleteDevice:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<DeleteDeviceRequest, DeleteDeviceResponse>(
                        manager,
                        message,
                        DeleteDeviceRequest.Parser,
@@ -137,7 +137,7 @@ namespace SyteRel.WebApp
                     await HandleApplyButtonConfiguration(manager, message, cancellationToken);
                     break;
                 case YeslyDeviceConfigurationActions.UpdateTalvetorButton:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<UpdateTalvetorButtonRequest, UpdateTalvetorButtonResponse>(
                        manager,
                        message,
                        UpdateTalvetorButtonRequest.Parser,
@@ -148,7 +148,7 @@ namespace SyteRel.WebApp
                     await HandleResetTalvetorButton(manager, message, cancellationToken);
                     break;
                 case YeslyDeviceConfigurationActions.DeleteTalvetorButton:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<DeleteTalvetorButtonRequest, DeleteTalvetorButtonResponse>(
                        manager,
                        message,
                        DeleteTalvetorButtonRequest.Parser,
@@ -159,7 +159,7 @@ namespace SyteRel.WebApp
                     await HandleAddButton(manager, message, cancellationToken);
                     break;
                 case YeslyDeviceConfigurationActions.DeleteEnoceanButton:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<DeleteEnoceanButtonRequest, DeleteEnoceanButtonResponse>(
                        manager,
                        message,
                        DeleteEnoceanButtonRequest.Parser,
@@ -167,7 +167,7 @@ namespace SyteRel.WebApp
                        cancellationToken, true);
                     break;
                 case YeslyDeviceConfigurationActions.ApplyEnoceanConfiguration:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<ApplyEnoceanButtonConfigurationRequest, ApplyEnoceanButtonConfigurationResponse>(
                        manager,
                        message,
                        ApplyEnoceanButtonConfigurationRequest.Parser,
@@ -175,7 +175,7 @@ namespace SyteRel.WebApp
                        cancellationToken, true);
                     break;
                 case YeslyDeviceConfigurationActions.UpdateEnoceanButton:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<UpdateEnoceanButtonRequest, UpdateEnoceanButtonResponse>(
                        manager,
                        message,
                        UpdateEnoceanButtonRequest.Parser,
@@ -186,7 +186,7 @@ namespace SyteRel.WebApp
                     await HandleAddVirtualButton(manager, message, cancellationToken);
                     break;
                 case YeslyDeviceConfigurationActions.DeleteVirtualButton:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<DeleteScenarioRequest, DeleteScenarioResponse>(
                        manager,
                        message,
                        DeleteScenarioRequest.Parser,
@@ -194,7 +194,7 @@ namespace SyteRel.WebApp
                        cancellationToken, true);
                     break;
                 case YeslyDeviceConfigurationActions.UpdateVirtualButton:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<UpdateScenarioRequest, UpdateScenarioResponse>(
                        manager,
                        message,
                        UpdateScenarioRequest.Parser,
@@ -202,7 +202,7 @@ namespace SyteRel.WebApp
                        cancellationToken, true);
                     break;
                 case YeslyDeviceConfigurationActions.ClearClients:
-                    await HandleGenericMessage(
+                    await HandleGenericMessage<ClearClientsRequest, ClearClientsResponse>(
                        manager,
                        message,
                        ClearClientsRequest.Parser,
@@ -343,7 +343,7 @@ namespace SyteRel.WebApp
 
                 await deviceScanner.SearchForDevice(
                     deviceTag: "1YP2",
-                    deviceCallback: (DeviceScanResult scanResult, ScanDevice scanDevice) => {
+                    resultCallback: (DeviceScanResult scanResult, ScanDevice scanDevice) => {
                         manager.SendMessage(new HostMessageData
                         {
                             HandlerAction = message.HandlerAction,

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace SyteRel
+{
+    public interface IQrCodeService
+    {
+        Task<string> ReadQrCode();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SyteRel.WebApp
+{
+    public interface IRotationService
+    {
+        bool RotateScreen(string rotationMode);
+    }
+}
