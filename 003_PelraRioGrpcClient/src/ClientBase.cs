@@ -26,6 +26,7 @@ namespace PelraRio.Grpc.Client
         private CancellationTokenSource notificationChannelCancellationTokenSource;
         private AsyncDuplexStreamingCall<OpenNotificationChannelRequest, PlantStatusResponse> notificationChannelCall;
         private TaskCompletionSource<bool> plantChangedTcs;
+        private readonly SemaphoreSlim notificationWriteLock = new SemaphoreSlim(1, 1);
 
         /// <summary>
         /// Gets the ready-to-use instance of the API client
@@ -154,7 +155,7 @@ namespace PelraRio.Grpc.Client
                     Log?.Invoke(this, new LogEventArgs { Exception = ex, Message = "Notification channel correctly closed.", Level = LogLevel.Debug });
                 }
 
-                await notificationChannelCall.RequestStream.WriteAsync(request);
+                await WriteNotificationRequest(notificationChannelCall, request);
 
                 return await channelCorrectlyOpenedTcs.Task;
             }
@@ -201,7 +202,14 @@ namespace PelraRio.Grpc.Client
                                             RequestType = NotificationRequestType.KeepAlive,
                                         };
                                         AddClientInfoToRequest(keepAliveRequest);
-                                        await call.RequestStream.WriteAsync(keepAliveRequest);
+                                        try
+                                        {
+                                            await WriteNotificationRequest(call, keepAliveRequest);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            Log?.Invoke(this, new LogEventArgs { Exception = ex, Message = "Keep alive not sent.", Level = LogLevel.Warning });
+                                        }
                                     }, null, dueTime, interval);
 
                                     channelCorrectlyOpenedTcs.TrySetResult(true);
@@ -288,7 +296,7 @@ namespace PelraRio.Grpc.Client
             plantChangedTcs = new TaskCompletionSource<bool>();
 
             // Tell the channel to change plant
-            await notificationChannelCall.RequestStream.WriteAsync(notificationHubRequest);
+            await WriteNotificationRequest(notificationChannelCall, notificationHubRequest);
 
             return await plantChangedTcs.Task;
         }
@@ -355,6 +363,20 @@ namespace PelraRio.Grpc.Client
             if (string.IsNullOrWhiteSpace(token)) throw new ArgumentException($"'{nameof(token)}' cannot be null or whitespace.", nameof(token));
 
             return await Client.AdvanceQueueAsync(request, CreateHeaders(token), cancellationToken: cancellationToken);
+        }
+
+        // The request stream takes one write at a time, and the keep-alive timer writes to it beside the other writes.
+        private async Task WriteNotificationRequest(AsyncDuplexStreamingCall<OpenNotificationChannelRequest, PlantStatusResponse> call, OpenNotificationChannelRequest request)
+        {
+            await notificationWriteLock.WaitAsync();
+            try
+            {
+                await call.RequestStream.WriteAsync(request);
+            }
+            finally
+            {
+                notificationWriteLock.Release();
+            }
         }
 
         private Metadata CreateHeaders(string token)
