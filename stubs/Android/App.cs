@@ -29,6 +29,10 @@ namespace Android.App
         // Unset, sign-in ends as cancelled by the user.
         public static string SignInTokenUrl { get; set; }
 
+        // Image file (PNG, JPEG, BMP) that the stand-in camera films; defaults to the ANDROID_CAMERA_IMAGE environment variable.
+        // Unset, the camera yields no frames.
+        public static string CameraImagePath { get; set; } = Environment.GetEnvironmentVariable("ANDROID_CAMERA_IMAGE");
+
         public static T Start<T>() where T : Application => (T)Start(typeof(T));
 
         public static Application Start(Type type)
@@ -133,6 +137,7 @@ namespace Android.App
 
         public Application Application => (Application)Application.Context;
         public Intent Intent { get; private set; }
+        public bool IsFinishing => finishing;
         public Window Window { get; } = new Window();
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
         public ScreenOrientation RequestedOrientation { get; set; }

@@ -1,5 +1,5 @@
 // Stand-in for the Android host (no Android workload or emulator here): Google Play Services sign-in, availability and vision.
-// Sign-in answers with a token fetched from AndroidHost.SignInTokenUrl; the barcode detector finds nothing yet.
+// Sign-in answers with a token fetched from AndroidHost.SignInTokenUrl; the camera and barcode detector are in Camera.cs.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -112,6 +112,9 @@ namespace Android.Gms.Vision
         public virtual void Release() { }
         public void SetProcessor(IProcessor processor) => Processor = processor;
 
+        // What the camera does with each frame: detect, and hand the detections to the processor.
+        internal void ReceiveFrame(Frame frame) => Processor?.ReceiveDetections(new Detections { DetectedItems = Detect(frame) });
+
         public interface IProcessor
         {
             void ReceiveDetections(Detections detections);
@@ -149,42 +152,6 @@ namespace Android.Gms.Vision
             }
 
             public Frame Build() => frame;
-        }
-    }
-
-    public sealed class CameraSource : Java.Lang.Object
-    {
-        public sealed class Builder : Java.Lang.Object
-        {
-            public Builder(Context context, Detector detector) { }
-            public Builder SetFacing(CameraFacing facing) => this;
-            public Builder SetAutoFocusEnabled(bool enabled) => this;
-            public Builder SetRequestedFps(float fps) => this;
-            public Builder SetRequestedPreviewSize(int width, int height) => this;
-            public CameraSource Build() => new CameraSource();
-        }
-
-        // No camera here: it starts and yields no frames.
-        public CameraSource Start() => this;
-    }
-}
-
-namespace Android.Gms.Vision.Barcodes
-{
-    [Flags] public enum BarcodeFormat { QrCode = 256 }
-
-    public sealed class Barcode : Java.Lang.Object
-    {
-        public string RawValue { get; internal set; }
-    }
-
-    public sealed class BarcodeDetector : Detector
-    {
-        public sealed class Builder : Java.Lang.Object
-        {
-            public Builder(Context context) { }
-            public Builder SetBarcodeFormats(BarcodeFormat format) => this;
-            public BarcodeDetector Build() => new BarcodeDetector();
         }
     }
 }

@@ -178,6 +178,7 @@ namespace Android.Util
     public class SparseArray : Java.Lang.Object
     {
         private readonly SortedList<int, Java.Lang.Object> items = new SortedList<int, Java.Lang.Object>();
+        public void Put(int key, Java.Lang.Object value) => items[key] = value;
         public int Size() => items.Count;
         public Java.Lang.Object ValueAt(int index) => items.Values[index];
     }

@@ -87,9 +87,9 @@ namespace SyteRel.WebApp
                 string data = null;
                 try
                 {
-                    logger.LogDebug($"Looking for Bliss at http://192.168.4.1");
+                    logger.LogDebug($"Looking for Bliss at {options.Address}");
 
-                    data = await client.GetStringAsync("http://192.168.4.1");
+                    data = await client.GetStringAsync(options.Address);
                 }
                 catch (Exception ex)
                 {
@@ -135,10 +135,10 @@ namespace SyteRel.WebApp
             var client = httpClientFactory.CreateClient();
             client.Timeout = httpRequestTimeout;
 
-            var url = $"http://192.168.4.1/form?SSI={Uri.EscapeDataString(args.Ssid)}&PWD={Uri.EscapeDataString(args.Password)}&HOST={options.MqttHost}&PORT={options.MqttPort}";
+            var url = $"{options.Address}/form?SSI={Uri.EscapeDataString(args.Ssid)}&PWD={Uri.EscapeDataString(args.Password)}&HOST={options.MqttHost}&PORT={options.MqttPort}";
             try
             {
-                logger.LogDebug($"Configuring Bliss1 at " + $"http://192.168.4.1/form?SSI={Uri.EscapeDataString(args.Ssid)}&PWD={"(REDACTED)"}&HOST={options.MqttHost}&PORT={options.MqttPort}");
+                logger.LogDebug($"Configuring Bliss1 at " + $"{options.Address}/form?SSI={Uri.EscapeDataString(args.Ssid)}&PWD={"(REDACTED)"}&HOST={options.MqttHost}&PORT={options.MqttPort}");
 
                 await client.GetStringAsync(url);
             }

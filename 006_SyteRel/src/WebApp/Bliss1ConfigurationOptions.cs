@@ -4,5 +4,6 @@ namespace SyteRel.WebApp
     {
         public string MqttHost { get; set; }
         public int MqttPort { get; set; }
+        public string Address { get; set; } = "http://192.168.4.1";
     }
 }
