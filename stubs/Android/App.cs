@@ -45,8 +45,7 @@ namespace Android.App
         // Starts the app named by AppDirectory/AndroidManifest.xml: its <application> class, then its MAIN/LAUNCHER activity.
         public static Application Launch()
         {
-            XNamespace android = "http://schemas.android.com/apk/res/android";
-            var application = XDocument.Load(Path.Combine(AppDirectory, "AndroidManifest.xml")).Root.Element("application");
+            var application = ManifestApplication;
             var app = Start(TypeOf((string)application.Attribute(android + "name")));
             var launcher = application.Elements("activity")
                 .First(a => a.Descendants("category").Any(c => (string)c.Attribute(android + "name") == "android.intent.category.LAUNCHER"));
@@ -54,8 +53,12 @@ namespace Android.App
             return app;
         }
 
+        internal static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
+
+        internal static XElement ManifestApplication => XDocument.Load(Path.Combine(AppDirectory, "AndroidManifest.xml")).Root.Element("application");
+
         // A manifest name is the type's full name, in any case; the app's assemblies are loaded from AppDirectory as from the APK.
-        private static Type TypeOf(string name, bool loaded = false)
+        internal static Type TypeOf(string name, bool loaded = false)
         {
             var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false, true)).FirstOrDefault(t => t != null);
             if (type != null || loaded)
@@ -195,7 +198,14 @@ namespace Android.App
         {
             if (intent.ComponentType == null)
             {
-                Android.Util.Log.Info("AndroidHost", $"No activity for {intent.Action} {intent.Data}");
+                if (intent.Action == Intent.ActionView && (intent.Data?.Scheme == "http" || intent.Data?.Scheme == "https"))
+                {
+                    Browse(new System.Uri(intent.Data.ToString()));
+                }
+                else
+                {
+                    Android.Util.Log.Info("AndroidHost", $"No activity for {intent.Action} {intent.Data}");
+                }
                 return;
             }
             Looper.MainLooper.Post(() =>
@@ -216,6 +226,56 @@ namespace Android.App
                 activity.OnResume();
                 previous?.OnStop();
             });
+        }
+
+        // The browser: follows the page's redirects; one to a scheme that an activity's intent filter names goes to that activity,
+        // as a new intent when it is on top and singleTop.
+        private static async void Browse(System.Uri uri)
+        {
+            var android = AndroidHost.android;
+            try
+            {
+                using (var http = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { AllowAutoRedirect = false }))
+                {
+                    while (uri.Scheme == "http" || uri.Scheme == "https")
+                    {
+                        using var response = await http.GetAsync(uri);
+                        if (response.Headers.Location == null)
+                        {
+                            Android.Util.Log.Info("AndroidHost", $"Browser shows {uri} ({(int)response.StatusCode})");
+                            return;
+                        }
+                        uri = new System.Uri(uri, response.Headers.Location);
+                    }
+                }
+                var target = AndroidHost.ManifestApplication.Elements("activity").FirstOrDefault(a => a.Descendants("data")
+                    .Any(d => (string)d.Attribute(android + "scheme") == uri.Scheme && ((string)d.Attribute(android + "host") ?? uri.Host) == uri.Host));
+                if (target == null)
+                {
+                    Android.Util.Log.Info("AndroidHost", $"No activity for {uri}");
+                    return;
+                }
+                var view = new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri.AbsoluteUri)) { ComponentType = AndroidHost.TypeOf((string)target.Attribute(android + "name")) };
+                Looper.MainLooper.Post(() =>
+                {
+                    Activity top;
+                    lock (stack) top = stack.LastOrDefault();
+                    if (top?.GetType() == view.ComponentType && (string)target.Attribute(android + "launchMode") == "singleTop")
+                    {
+                        top.OnPause();
+                        top.OnNewIntent(view);
+                        top.OnResume();
+                    }
+                    else
+                    {
+                        Launch(view, null, -1);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Android.Util.Log.Warn("AndroidHost", "Browser: " + ex.Message);
+            }
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState) => Application.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));

@@ -89,7 +89,7 @@ namespace Android.Content
 
         public string Action { get; set; }
         public Android.Net.Uri Data { get; }
-        internal Type ComponentType { get; }
+        internal Type ComponentType { get; set; }
 
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);

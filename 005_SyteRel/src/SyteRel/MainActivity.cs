@@ -22,9 +22,9 @@ namespace SyteRel
         Label = "@string/app_name",
         MainLauncher = true,
         Theme = "@style/Splash",
-        ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait,
+        ScreenOrientation = global::Android.Content.PM.ScreenOrientation.Portrait,
         WindowSoftInputMode = SoftInput.AdjustResize | SoftInput.StateHidden,
-        ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
+        ConfigurationChanges = global::Android.Content.PM.ConfigChanges.Orientation | global::Android.Content.PM.ConfigChanges.ScreenSize)]
     public class MainActivity : Velravo.WebApp.MainActivity, IBluetoothServiceConsumer
     {
         private static readonly string[] requiredPermissionsLegacy = new string[]

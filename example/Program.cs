@@ -1,0 +1,70 @@
+// Does Android's part for the app on the Android stand-in: starts it from its manifest, launches its main activity, and plays
+// its web page: each line read on standard input is one message the page posts, each message that reaches the page is one line out.
+using System;
+using System.Threading;
+using Android.App;
+using Android.Webkit;
+using Velravo.WebApp;
+
+namespace Example
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            var page = new Page(Console.WriteLine);
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                if (line.Trim().Length > 0)
+                {
+                    page.Post(line);
+                }
+            }
+            // At the end of the input the page stays until the app has been quiet for two seconds.
+            while (DateTime.UtcNow - page.LastActivity < TimeSpan.FromSeconds(2))
+            {
+                Thread.Sleep(100);
+            }
+        }
+    }
+
+    // The web page: keeps the port the app hands over with "INIT PORT", posts on it and hands on what arrives.
+    public class Page : WebMessagePort.WebMessageCallback
+    {
+        private readonly Action<string> onMessage;
+        private readonly ManualResetEventSlim ready = new ManualResetEventSlim();
+        private WebMessagePort port;
+
+        public Page(Action<string> onMessage)
+        {
+            this.onMessage = onMessage;
+            AndroidHost.Launch();
+            AndroidHost.Run(() => MainApplication.Current.MainActivity.WebView).SetPageCallback(this);
+        }
+
+        public DateTime LastActivity { get; private set; } = DateTime.UtcNow;
+
+        public override void OnMessage(WebMessagePort port, WebMessage message)
+        {
+            LastActivity = DateTime.UtcNow;
+            if (message.Data == "INIT PORT")
+            {
+                this.port = message.GetPorts()[0];
+                this.port.SetWebMessageCallback(this);
+                ready.Set();
+            }
+            else
+            {
+                onMessage(message.Data);
+            }
+        }
+
+        public void Post(string json)
+        {
+            ready.Wait();
+            LastActivity = DateTime.UtcNow;
+            port.PostMessage(new WebMessage(json));
+        }
+    }
+}

@@ -1,0 +1,11 @@
+#!/bin/sh
+# Starts the cloud stand-in (stubs/Cloud) and the app on the Android stand-in (example/). Each line typed is one message that the
+# app's web page posts; each message that reaches the page is printed as one JSON line. Logs go to standard error.
+set -e
+cd "$(dirname "$0")"
+dotnet build stubs/Cloud/Cloud.csproj -v q -nologo >&2
+dotnet build example/Example.csproj -v q -nologo >&2
+dotnet stubs/Cloud/bin/Debug/net10.0/Cloud.dll >&2 &
+cloud=$!
+trap 'kill $cloud' EXIT
+dotnet example/bin/Debug/net10.0/Example.dll
