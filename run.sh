@@ -4,8 +4,9 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build stubs/Cloud/Cloud.csproj -v q -nologo >&2
-dotnet build example/Example.csproj -v q -nologo >&2
 dotnet stubs/Cloud/bin/Debug/net10.0/Cloud.dll >&2 &
 cloud=$!
 trap 'kill $cloud' EXIT
-dotnet example/bin/Debug/net10.0/Example.dll
+dotnet build example/Example.csproj -v q -nologo >&2
+# The stand-in camera films this image (a Wi-Fi QR code) unless ANDROID_CAMERA_IMAGE names another.
+ANDROID_CAMERA_IMAGE="${ANDROID_CAMERA_IMAGE:-$PWD/example/camera.png}" dotnet example/bin/Debug/net10.0/Example.dll

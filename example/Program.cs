@@ -1,6 +1,8 @@
 // Does Android's part for the app on the Android stand-in: starts it from its manifest, launches its main activity, and plays
 // its web page: each line read on standard input is one message the page posts, each message that reaches the page is one line out.
 using System;
+using System.IO;
+using System.Text.Json.Nodes;
 using System.Threading;
 using Android.App;
 using Android.Webkit;
@@ -12,7 +14,10 @@ namespace Example
     {
         public static void Main()
         {
-            var page = new Page(Console.WriteLine);
+            // What the app writes to the console goes to the log (standard error), as on Android; standard output is the page's.
+            var output = Console.Out;
+            Console.SetOut(Console.Error);
+            var page = new Page(output.WriteLine);
             string line;
             while ((line = Console.ReadLine()) != null)
             {
@@ -39,6 +44,9 @@ namespace Example
         public Page(Action<string> onMessage)
         {
             this.onMessage = onMessage;
+            // The stand-in Google and Facebook sign-ins ask the sign-in server that the app's settings name for their tokens.
+            AndroidHost.SignInTokenUrl ??= JsonNode.Parse(File.ReadAllText(Path.Combine(AndroidHost.AppDirectory, "Assets", "appsettings.json")))
+                ["GoogleAuthenticationService"]["Authority"] + "/stand-in";
             AndroidHost.Launch();
             AndroidHost.Run(() => MainApplication.Current.MainActivity.WebView).SetPageCallback(this);
         }

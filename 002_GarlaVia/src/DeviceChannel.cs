@@ -63,6 +63,7 @@ namespace GarlaVia
                 awakeCancellation.CancelAfter(ConnectTimeoutMs);
                 using var registration = awakeCancellation.Token.Register(() => found.TrySetResult(null));
                 this.bluetoothService.ScanResultReceived += OnScanResult;
+                this.bluetoothService.EnableLeScan(BluetoothServiceLeScanMode.ScanForeground);
                 try
                 {
                     this.logger.LogDebug("Awaking device {address}", address);

@@ -145,6 +145,7 @@ namespace PelraRio.Grpc.Client
             {
                 notificationChannelCancellationTokenSource = new CancellationTokenSource();
                 notificationChannelCall = Client.OpenNotificationChannel(CreateHeaders(token), cancellationToken: notificationChannelCancellationTokenSource.Token);
+                plantChangedTcs = null;
 
                 try
                 {
@@ -293,7 +294,11 @@ namespace PelraRio.Grpc.Client
             };
             AddClientInfoToRequest(notificationHubRequest);
 
-            plantChangedTcs = new TaskCompletionSource<bool>();
+            // A call made while another waits shares its answer: the channel answers each change in turn, so neither waits for an answer the other took.
+            if (plantChangedTcs?.Task.IsCompleted != false)
+            {
+                plantChangedTcs = new TaskCompletionSource<bool>();
+            }
 
             // Tell the channel to change plant
             await WriteNotificationRequest(notificationChannelCall, notificationHubRequest);

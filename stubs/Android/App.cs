@@ -25,13 +25,16 @@ namespace Android.App
 
         internal static string DataPath => DataDirectory ?? System.IO.Path.Combine(AppDirectory, "data");
 
-        // Seam for the Google and Facebook sign-in stand-ins: GET {SignInTokenUrl}?provider=google|facebook answers the token as text.
+        // Seam for the Google and Facebook sign-in stand-ins: POST {SignInTokenUrl}/google-id-token|facebook-access-token answers the token as text.
         // Unset, sign-in ends as cancelled by the user.
         public static string SignInTokenUrl { get; set; }
 
         // Image file (PNG, JPEG, BMP) that the stand-in camera films; defaults to the ANDROID_CAMERA_IMAGE environment variable.
         // Unset, the camera yields no frames.
         public static string CameraImagePath { get; set; } = Environment.GetEnvironmentVariable("ANDROID_CAMERA_IMAGE");
+
+        // What the browser was asked to open, in order.
+        public static System.Collections.Concurrent.ConcurrentQueue<string> BrowsedUrls { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         public static T Start<T>() where T : Application => (T)Start(typeof(T));
 
@@ -232,6 +235,7 @@ namespace Android.App
         // as a new intent when it is on top and singleTop.
         private static async void Browse(System.Uri uri)
         {
+            AndroidHost.BrowsedUrls.Enqueue(uri.AbsoluteUri);
             var android = AndroidHost.android;
             try
             {

@@ -33,7 +33,7 @@ namespace Android.Gms.Auth.Api.SignIn
     public sealed class GoogleSignInClient : Java.Lang.Object
     {
         internal Activity Activity { get; set; }
-        public Intent SignInIntent => new Intent(Activity, typeof(SignInActivity)).PutExtra(SignInActivity.ExtraProvider, "google");
+        public Intent SignInIntent => new Intent(Activity, typeof(SignInActivity)).PutExtra(SignInActivity.ExtraProvider, "google-id-token");
         public Task SignOutAsync() => Task.CompletedTask;
     }
 
@@ -66,7 +66,8 @@ namespace Android.Gms.Auth.Api.SignIn
                     try
                     {
                         using var http = new HttpClient();
-                        token = (await http.GetStringAsync($"{AndroidHost.SignInTokenUrl}?provider={provider}")).Trim();
+                        var response = (await http.PostAsync($"{AndroidHost.SignInTokenUrl}/{provider}", null)).EnsureSuccessStatusCode();
+                        token = (await response.Content.ReadAsStringAsync()).Trim();
                     }
                     catch (Exception ex)
                     {

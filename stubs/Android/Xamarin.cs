@@ -82,7 +82,7 @@ namespace Xamarin.Facebook.Login
         }
 
         public void LogInWithReadPermissions(Activity activity, ICollection<string> permissions) =>
-            activity.StartActivityForResult(new Intent(activity, typeof(SignInActivity)).PutExtra(SignInActivity.ExtraProvider, "facebook"), CallbackManager.LoginRequestCode);
+            activity.StartActivityForResult(new Intent(activity, typeof(SignInActivity)).PutExtra(SignInActivity.ExtraProvider, "facebook-access-token"), CallbackManager.LoginRequestCode);
     }
 }
 

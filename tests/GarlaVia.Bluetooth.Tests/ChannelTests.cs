@@ -101,7 +101,7 @@ namespace GarlaVia.Tests
 
             public Task<bool> EnableBluetooth() => throw new NotSupportedException();
 
-            public bool EnableLeScan(BluetoothServiceLeScanMode mode) => throw new NotSupportedException();
+            public bool EnableLeScan(BluetoothServiceLeScanMode mode) => true;
 
             public Task<bool> DisableLeScan(int delayMs = 0) => throw new NotSupportedException();
 

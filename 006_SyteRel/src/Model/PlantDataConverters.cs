@@ -15,6 +15,8 @@ namespace SyteRel.Model
             // Convert Plant
 
             plantData.Plant = plant.Adapt<SyteRel.Model.Plant>();
+            plantData.Plant.AutowayEnabled = plant.AutoawayEnabled;
+            plantData.Plant.AutowayRange = (int?)plant.AutoawayRange;
 
             // Convert YeslyDevices
 

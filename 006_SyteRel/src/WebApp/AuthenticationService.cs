@@ -27,14 +27,17 @@ namespace SyteRel.WebApp
             this.logger = logger ?? throw new ArgumentNullException(nameof(logger));
         }
 
+        // An unknown method signs nobody in (null).
         public async Task<SigninResult> SigninAsync(SigninArguments args, CancellationToken cancellationToken)
         {
-            return await Save(await GetProvider(args.Method).SigninAsync(args), args.Method);
+            var provider = FindProvider(args.Method);
+            return provider == null ? null : await Save(await provider.SigninAsync(args), args.Method);
         }
 
         public async Task<SigninResult> SignupAsync(SigninArguments args, CancellationToken cancellationToken)
         {
-            return await Save(await GetProvider(args.Method).SignupAsync(args), args.Method);
+            var provider = FindProvider(args.Method);
+            return provider == null ? null : await Save(await provider.SignupAsync(args), args.Method);
         }
 
         public async Task<SigninResult> LoadAuthentication(CancellationToken cancellationToken)
@@ -81,8 +84,17 @@ namespace SyteRel.WebApp
 
         private IAuthenticationService GetProvider(string method)
         {
-            return providers.FirstOrDefault(p => p.AuthenticationMethod == method)
-                ?? throw new NotSupportedException($"Authentication method {method} not supported");
+            return FindProvider(method) ?? throw new NotSupportedException($"Authentication method {method} not supported");
+        }
+
+        private IAuthenticationService FindProvider(string method)
+        {
+            var provider = providers.FirstOrDefault(p => p.AuthenticationMethod == method);
+            if (provider == null)
+            {
+                logger.LogWarning("Authentication method {Method} not supported", method);
+            }
+            return provider;
         }
 
         private async Task<SigninResult> Save(SigninResult result, string method)

@@ -143,8 +143,11 @@ namespace Cloud
                 return new CommandResponse();
             });
 
+        // A client that does not say who it is (client id and build) is refused.
         public override Task<PlatformCheckResponse> PlatformCheck(PlatformCheckRequest request, ServerCallContext context) =>
-            Task.FromResult(new PlatformCheckResponse());
+            Task.FromResult(Guid.TryParse(request.ClientInfo?.ClientId, out _) && request.ClientInfo.ClientBuild > 0
+                ? new PlatformCheckResponse()
+                : new PlatformCheckResponse { RequestResult = RequestResult.Error, FailReason = FailReason.MalformedRequest });
 
         public override async Task OpenNotificationChannel(IAsyncStreamReader<OpenNotificationChannelRequest> requestStream, IServerStreamWriter<PlantStatusResponse> responseStream, ServerCallContext context)
         {
@@ -233,6 +236,7 @@ namespace Cloud
                 var plant = store.Find(request.PlantId, u);
                 var details = plant.Details.Clone();
                 details.Role = Role(plant, u);
+                details.ClientSerial = plant.SerialOf(request.ClientInfo?.ClientId);
                 return new GetPlantResponse { Plant = details, PlantUpdate = plant.Update.Clone() };
             });
 
@@ -445,6 +449,7 @@ namespace Cloud
                     Configuration = request.Device?.Configuration ?? "", LastSave = Now,
                 };
                 plant.Details.YeslyDevices.Add(device);
+                plant.Update.YeslyDevices.Add(device.Clone());
                 AddRooms(plant, request.Rooms, device.Id);
                 store.Changed(plant, request.ClientInfo);
                 return new AddDeviceResponse { DeviceId = device.Id, PlantId = plant.Details.PlantId };
@@ -508,6 +513,7 @@ namespace Cloud
                 var plant = store.Find(request.Plant, u);
                 var button = new YeslyDevice { Id = NewId(), PlantId = plant.Details.PlantId, Tag = request.Button?.Tag ?? "", Name = request.Button?.Name ?? "", Configuration = request.Button?.Configuration ?? "", LastSave = Now };
                 plant.Details.YeslyDevices.Add(button);
+                plant.Update.YeslyDevices.Add(button.Clone());
                 if (request.MasterKey != null)
                 {
                     var master = request.MasterKey.Clone();
@@ -628,7 +634,8 @@ namespace Cloud
             {
                 var plant = store.Find(request.PlantId, u);
                 var room = request.Room ?? throw new Failure(FailReason.MalformedRequest);
-                var stored = plant.Details.HomeSettings.Rooms.First(r => r.Id == Room(plant, room.Id, room.Name));
+                var roomId = Room(plant, room.Id, room.Name);
+                var stored = plant.Details.HomeSettings.Rooms.First(r => r.Id == roomId);
                 (stored.Name, stored.Icon, stored.Color) = (room.Name, room.Icon, room.Color);
                 store.Changed(plant, request.ClientInfo);
                 return new RoomResponse { Room = stored.Clone(), PlantVersions = plant.Versions };

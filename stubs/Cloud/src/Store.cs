@@ -34,6 +34,19 @@ namespace Cloud
             public Dictionary<string, YeslyDeviceUpdate> States = new();
             public List<(string DeviceId, DateTime Time, long Event)> History = new();
 
+            // The clients (phones) on the plant; a client's serial, its place here from 1, is the index of the slave key it signs with.
+            public List<string> Clients = new();
+
+            public int SerialOf(string clientId)
+            {
+                if (!Clients.Contains(clientId ?? ""))
+                {
+                    Clients.Add(clientId ?? "");
+                }
+
+                return Clients.IndexOf(clientId ?? "") + 1;
+            }
+
             public PlantVersions Versions => new() { PlantVersion = Details.Version, HomeSettingsVersion = Details.HomeSettingsVersion, PlantUpdateVersion = Update.Version };
         }
 

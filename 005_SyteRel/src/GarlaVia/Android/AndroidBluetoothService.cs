@@ -67,7 +67,7 @@ namespace GarlaVia.Android
 				throw new InvalidOperationException("An operation is already in progress");
 
 			service ??= this.defaultService ?? throw new ArgumentNullException(nameof(service));
-			this.OperationCompletionSource = new TaskCompletionSource<BluetoothDeviceOperationResult>();
+			var operation = this.OperationCompletionSource = new TaskCompletionSource<BluetoothDeviceOperationResult>();
 
 			if (offset > 0)
 			{
@@ -97,7 +97,7 @@ namespace GarlaVia.Android
 				return tcs.Task;
 			}
 
-			return OperationCompletionSource.Task;
+			return operation.Task;
 		}
 		public Task<BluetoothDeviceOperationResult> WriteCharacteristic(
 			Guid characteristic, byte[] data, bool isStreamWrite, Guid? service = null)
@@ -106,7 +106,7 @@ namespace GarlaVia.Android
 				throw new InvalidOperationException("An operation is already in progress");
 
 			service ??= this.defaultService ?? throw new ArgumentNullException(nameof(service));
-			OperationCompletionSource = new TaskCompletionSource<BluetoothDeviceOperationResult>();
+			var operation = OperationCompletionSource = new TaskCompletionSource<BluetoothDeviceOperationResult>();
 			if (!this.binder.WriteCharacteristic(
 				this, service.Value, characteristic, data))
 			{
@@ -121,7 +121,7 @@ namespace GarlaVia.Android
 				return tcs.Task;
 			}
 
-			return OperationCompletionSource.Task;
+			return operation.Task;
 		}
 
 		internal void OnDisconnect()
