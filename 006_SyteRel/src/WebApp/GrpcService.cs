@@ -93,12 +93,12 @@ namespace SyteRel.WebApp
         {
             var plantId = await plantStore.GetCurrentPlantId(cancellationToken);
 
-            WaitPlantReady();
-
             if (plantId == null)
             {
                 return null;
             }
+
+            WaitPlantReady();
 
             var client = await GetClient(cancellationToken);
             var getPlantRequest = new GetPlantRequest()
