@@ -17,6 +17,10 @@ namespace Example
             // What the app writes to the console goes to the log (standard error), as on Android; standard output is the page's.
             var output = Console.Out;
             Console.SetOut(Console.Error);
+            // The stand-in devices: those devices.json lists on the BLE radio, and the Bliss1 thermostat's page where the settings point.
+            Devices.StandInDevices.Load(Path.Combine(AppContext.BaseDirectory, "devices.json"));
+            using var bliss1 = Devices.StandInBliss1.Start(new Uri((string)JsonNode.Parse(File.ReadAllText(Path.Combine(AndroidHost.AppDirectory, "Assets", "appsettings.json")))
+                ["Bliss1"]["Address"]).Port, "40123");
             var page = new Page(output.WriteLine);
             string line;
             while ((line = Console.ReadLine()) != null)

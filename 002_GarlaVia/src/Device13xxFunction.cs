@@ -11,7 +11,7 @@ namespace GarlaVia
         private static readonly string[] tags =
         {
             "RI", "RIa", "DE", "BE", "ME", "BP", "MP", "IT", "IP", "VB", "CP", "RM", "LE", "FZ",
-            "S02", "S03", "S04", "S05", "S06", "S07", "S08",
+            "S02", "S03", "S04", "S05", "S06", "S07", "S08", "TP",
         };
 
         static Device13xxFunction()

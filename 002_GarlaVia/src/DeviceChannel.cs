@@ -90,7 +90,7 @@ namespace GarlaVia
 
         protected async Task<bool> Write(IBluetoothDevice device, Guid characteristic, byte[] data, bool isStreamWrite = false)
         {
-            var result = await device.WriteCharacteristic(characteristic, data, isStreamWrite);
+            var result = await device.WriteCharacteristic(characteristic, data, isStreamWrite, this.Service);
             if (result.Status != BluetoothDeviceOperationStatus.Success)
                 this.logger.LogWarning("Writing {characteristic} of {address} failed: {status}", characteristic, device.ScanDevice.Address, result.Status);
 
@@ -99,7 +99,7 @@ namespace GarlaVia
 
         protected async Task<byte[]> Read(IBluetoothDevice device, Guid characteristic)
         {
-            var result = await device.ReadCharacteristic(characteristic);
+            var result = await device.ReadCharacteristic(characteristic, this.Service);
             if (result.Status != BluetoothDeviceOperationStatus.Success)
                 throw new IOException($"Reading {characteristic} of {device.ScanDevice.Address} failed: {result.Status}");
 

@@ -154,8 +154,9 @@ namespace Android.Bluetooth
         {
             if (peripheral != null && !IsConnected)
                 lock (StandInRadio.Connected) StandInRadio.Connected.Add(this);
-            Looper.MainLooper.Post(() => callback.OnConnectionStateChange(this, peripheral != null ? GattStatus.Success : GattStatus.Failure,
-                peripheral != null ? ProfileState.Connected : ProfileState.Disconnected));
+            // As a real link, it is up a moment after it was asked for.
+            System.Threading.Tasks.Task.Delay(20).ContinueWith(_ => Looper.MainLooper.Post(() => callback.OnConnectionStateChange(this,
+                peripheral != null ? GattStatus.Success : GattStatus.Failure, peripheral != null ? ProfileState.Connected : ProfileState.Disconnected)));
             return true;
         }
 

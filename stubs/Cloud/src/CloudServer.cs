@@ -37,6 +37,9 @@ namespace Cloud
         {
             var index = Array.IndexOf(args, "--port");
             var server = await Start(index >= 0 ? int.Parse(args[index + 1]) : DefaultPort);
+            // The account signed in at the start comes with a plant, "Home", as one set up beforehand: the app has no call that makes a first plant.
+            var store = server.App.Services.GetRequiredService<Store>();
+            lock (store) store.Find(new PelraRio.Grpc.Common.Model.V1.PlantSelector { PlantName = "Home" }, server.App.Services.GetRequiredService<SignIn>().UserOf(null));
             Console.WriteLine($"Cloud stand-in: sign-in {server.Authority}, gRPC {server.GrpcAddress}");
             await server.App.WaitForShutdownAsync();
         }

@@ -20,8 +20,9 @@ namespace Cloud
     public class AuthInterceptor : Interceptor
     {
         private readonly SignIn signIn;
+        private readonly Store store;
 
-        public AuthInterceptor(SignIn signIn) => this.signIn = signIn;
+        public AuthInterceptor(SignIn signIn, Store store) => (this.signIn, this.store) = (signIn, store);
 
         private void Authenticate(ServerCallContext context)
         {
@@ -37,6 +38,11 @@ namespace Cloud
         public override Task<TResponse> UnaryServerHandler<TRequest, TResponse>(TRequest request, ServerCallContext context, UnaryServerMethod<TRequest, TResponse> continuation)
         {
             Authenticate(context);
+            lock (store)
+            {
+                store.Received.Add((IMessage)request);
+            }
+
             return continuation(request, context);
         }
 
@@ -518,7 +524,7 @@ namespace Cloud
                 {
                     var master = request.MasterKey.Clone();
                     (master.Id, master.DeviceId) = (string.IsNullOrEmpty(master.Id) ? NewId() : master.Id, button.Id);
-                    plant.Details.Keys.Add(master);
+                    plant.Update.Keys.Add(master);
                 }
 
                 LinkButton(plant, button.Id, request.TargetDevices, request.TargetScenarios);
@@ -532,13 +538,27 @@ namespace Cloud
                 var button = DeviceOf(p, request.ButtonId);
                 button.Address = request.ButtonAddress ?? button.Address;
                 button.FirmwareVersion = request.FirmwareVersion ?? button.FirmwareVersion;
+
+                // Commits the configuration and the master key written to the button.
+                button.Configuration = p.Update.YeslyDevices.FirstOrDefault(d => d.Id == button.Id)?.Configuration ?? button.Configuration;
+                p.Update.YeslyDevices.RemoveWhere(d => d.Id == button.Id);
+                p.Details.Keys.AddRange(p.Update.Keys.Where(k => k.DeviceId == button.Id).ToList());
+                p.Update.Keys.RemoveWhere(k => k.DeviceId == button.Id);
             });
 
         public override Task<UpdateTalvetorButtonResponse> UpdateTalvetorButton(UpdateTalvetorButtonRequest request, ServerCallContext context) =>
             Edit<UpdateTalvetorButtonResponse>(context, request, request.PlantId, p =>
             {
                 var button = DeviceOf(p, request.ButtonId);
-                button.Configuration = request.Configuration ?? button.Configuration;
+                if (!string.IsNullOrEmpty(request.Configuration))
+                {
+                    // Pending until applied to the button, as a device's.
+                    var pending = button.Clone();
+                    pending.Configuration = request.Configuration;
+                    p.Update.YeslyDevices.RemoveWhere(d => d.Id == button.Id);
+                    p.Update.YeslyDevices.Add(pending);
+                }
+
                 UpdateButton(p, button, request.Name, request.TargetsToAdd, request.TargetsToRemove, request.ScenariosToAdd, request.ScenariosToRemove);
             });
 

@@ -63,6 +63,9 @@ namespace Cloud
 
         public readonly Dictionary<string, Plant> Plants = new();
         public readonly List<Listener> Listeners = new();
+
+        // Every unary request that came in, in order.
+        public readonly List<IMessage> Received = new();
         public readonly Dictionary<string, int> LatestFirmware = new();
 
         public static string NewId() => Guid.NewGuid().ToString();
