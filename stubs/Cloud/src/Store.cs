@@ -207,6 +207,7 @@ namespace Cloud
             p.Update.YeslyDevices.RemoveWhere(x => x.Id == id);
             p.Update.Scenarios.RemoveWhere(x => x.DeviceId == id);
             p.Update.KeysToDelete.RemoveWhere(x => x.DeviceId == id);
+            p.Update.Keys.RemoveWhere(x => x.DeviceId == id);
             Unlink(p, k => k.DeviceButtonId == id || k.VirtualButtonId == id);
             foreach (var device in d.YeslyDevices.Where(x => x.GatewayId == id))
             {
