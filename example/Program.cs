@@ -25,7 +25,13 @@ namespace Example
             string line;
             while ((line = Console.ReadLine()) != null)
             {
-                if (line.Trim().Length > 0)
+                // "press ADDRESS [BUTTON [MILLISECONDS]]" is a person holding a stand-in device's button, as an association asks.
+                var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length > 1 && words[0] == "press")
+                {
+                    Devices.StandInDevices.Press(words[1], words.Length > 2 ? int.Parse(words[2]) : 1, words.Length > 3 ? int.Parse(words[3]) : 5000);
+                }
+                else if (words.Length > 0)
                 {
                     page.Post(line);
                 }
