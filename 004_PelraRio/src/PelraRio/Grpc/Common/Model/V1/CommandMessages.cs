@@ -6,6 +6,7 @@ using Google.Protobuf;
 using Google.Protobuf.Collections;
 using Google.Protobuf.Reflection;
 using V1 = PelraRio.Grpc.Common.Model.V1;
+using PelraRio.Common.Models;
 
 namespace PelraRio.Grpc.Common.Model.V1 {
     /// <summary>Holder for reflection information generated from command_messages.proto</summary>
