@@ -202,7 +202,7 @@ namespace GarlaVia
             }
 
             data.TimezoneOffset =
-                config[s + 5] > 0 ? config[s + 5] / 10f : (Single?)null;
+                config[s + 5] != 0 ? (SByte) config[s + 5] / 10f : (Single?)null;
 
             if (data.LocationType == CoordinateType.LatLng)
             {
@@ -513,7 +513,7 @@ namespace GarlaVia
             else
             {
                 buffer[1] = 0x02;
-                for (var i = 0; i < 4; i++) buffer[2 + i] = BitUtils.ToBcdByte((byte)pin[i]); // PinBCD0-1-2-3Int 
+                for (var i = 0; i < 2; i++) buffer[2 + i] = BitUtils.ToBcdByte(Byte.Parse(pin.Substring(2 * i, 2))); // PinBCD0-1-2-3Int 
             }
 
             return buffer;

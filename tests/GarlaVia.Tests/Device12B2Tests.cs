@@ -86,6 +86,21 @@ namespace GarlaVia.Tests
         }
 
         [Fact]
+        public void PinAndNegativeTimezoneOffsetRoundTripThroughBytes()
+        {
+            var serializer = new Device12B2Serializer();
+            var data = Sample();
+
+            var withPin = serializer.Serialize(data, NfcCommand.UpdateProgram, "1234");
+            Assert.Equal(new byte[] { 0x04, 0x02, 0x12, 0x34 }, withPin.Skip(16).Take(4));
+            Assert.True(((Device12B2Data)serializer.Deserialize(withPin, "12B2")).IsPinEnabled);
+
+            data.TimezoneOffset = -3f;
+            var read = serializer.Deserialize(serializer.Serialize(data, null));
+            Assert.Equal(-3f, read.TimezoneOffset);
+        }
+
+        [Fact]
         public void InnerRepresentationKeepsKeysAndDevices()
         {
             var serializer = new Device12B2Serializer();
