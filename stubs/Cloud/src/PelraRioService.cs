@@ -510,7 +510,7 @@ namespace Cloud
             });
 
         public override Task<ClearClientsResponse> ClearClients(ClearClientsRequest request, ServerCallContext context) =>
-            Do(context, u => { store.Find(request.PlantId, u); return new ClearClientsResponse(); });
+            Do(context, u => { store.Find(request.PlantId, u).Clients.Clear(); return new ClearClientsResponse(); });
 
         // Buttons.
         public override Task<AddTalvetorButtonResponse> AddTalvetorButton(AddTalvetorButtonRequest request, ServerCallContext context) =>

@@ -237,7 +237,7 @@ namespace Cloud
         /// </summary>
         public static void LinkButton(Plant p, string buttonId, IEnumerable<TargetDevice> devices, IEnumerable<TargetScenario> scenarios)
         {
-            var master = p.Details.Keys.FirstOrDefault(k => k.DeviceId == buttonId);
+            var master = p.Details.Keys.Concat(p.Update.Keys).FirstOrDefault(k => k.DeviceId == buttonId);
             var type = master != null ? GarlaVia.KeyType.TalvetorButton : GarlaVia.KeyType.Enocean;
             var secret = master?.Secret ?? ByteString.Empty;
             foreach (var t in devices)
