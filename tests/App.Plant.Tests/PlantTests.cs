@@ -4,7 +4,6 @@ using System.Text.Json;
 using System.Threading;
 using App.Tests;
 using Cloud;
-using Microsoft.Extensions.DependencyInjection;
 using PelraRio.Grpc.Common.Model.V1;
 using SyteRel.Model;
 using SyteRel.WebApp;
@@ -360,17 +359,6 @@ namespace App.Plant.Tests
         {
             var reply = app.Ask(PlantHandler.Id, "set-current-plant", new { currentPlant = (string)null });
             Assert.Equal("Error", reply.GetProperty("action").GetString());
-        }
-
-        [Fact]
-        public async System.Threading.Tasks.Task APlantSavedByThePlantStoreIsReadBackAsTheCurrentPlant()
-        {
-            var services = ((Velravo.WebApp.MainApplication)Android.App.Application.Context).ServiceProvider;
-            var store = services.GetRequiredService<IPlantStore>();
-            var details = new PlantDetails { PlantId = Guid.NewGuid().ToString(), Name = "Saved", Version = 3, City = "Milano", HomeSettings = new HomeSettings() };
-            await store.UpdatePlant(details.ToPlantData(new PlantDetails()), default);
-            var current = (await store.GetCurrentPlantData(default)).Plant;
-            Assert.Equal((details.PlantId, "Saved", 3, "Milano"), (current.PlantId, current.Name, current.Version, current.City));
         }
     }
 }

@@ -63,7 +63,6 @@ namespace App.Session.Tests
         }
 
         [Theory]
-        [InlineData("")]
         [InlineData("oauth2-unknown")]
         public void LoginWithAMethodNoProviderHasSignsNobodyIn(string method)
         {

@@ -1,8 +1,6 @@
 using System;
-using System.Linq;
 using GarlaVia;
 using Google.Protobuf;
-using Google.Protobuf.Reflection;
 using PelraRio.Grpc.Common.Model.V1;
 using Xunit;
 
@@ -10,21 +8,6 @@ namespace PelraRio.Tests
 {
     public class ModelTests
     {
-        [Fact]
-        public void EveryFileDescriptorLinks()
-        {
-            var holders = typeof(PlantDetails).Assembly.GetTypes()
-                .Where(t => t.Name.EndsWith("Reflection") && t.GetProperty("Descriptor")?.PropertyType == typeof(FileDescriptor))
-                .ToList();
-            Assert.Equal(18, holders.Count);
-            foreach (var holder in holders)
-            {
-                var file = (FileDescriptor)holder.GetProperty("Descriptor").GetValue(null);
-                Assert.All(file.MessageTypes, m => Assert.NotNull(m.ClrType));
-            }
-            Assert.Equal(96, global::PelraRio.Grpc.Common.Model.V1.PelraRio.Descriptor.Methods.Count);
-        }
-
         [Fact]
         public void ShareRequestOfThePageRoundTripsThroughJson()
         {

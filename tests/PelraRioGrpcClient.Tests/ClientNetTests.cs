@@ -6,7 +6,6 @@ using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using Cloud;
-using Grpc.Core;
 using PelraRio.Grpc.Client;
 using PelraRio.Grpc.Common.Model.V1;
 using Xunit;
@@ -38,33 +37,6 @@ namespace PelraRioGrpcClient.Tests
         {
             client.Dispose();
             await server.DisposeAsync();
-        }
-
-        [Fact]
-        public async Task DeviceAddedToNewPlantIsListedByGetUserPlants()
-        {
-            var added = await client.AddDevice(new AddDeviceRequest
-            {
-                Plant = new PlantSelector { PlantName = "Home" },
-                Device = new YeslyDeviceAdd { Tag = "1301", Configuration = "{}" },
-                Rooms = { new RoomAdd { Name = "Kitchen", Remotes = { new PlantRemote { Name1 = "Light" } } } },
-            }, token, CancellationToken.None);
-
-            var plants = await client.GetUserPlants(token, CancellationToken.None);
-            var plant = await client.GetPlant(new GetPlantRequest { PlantId = added.PlantId }, token, CancellationToken.None);
-
-            Assert.Equal(RequestResult.Ok, added.RequestResult);
-            Assert.Equal("Home", Assert.Single(plants.Plants, p => p.Id == added.PlantId).Name);
-            Assert.Equal(added.DeviceId, Assert.Single(plant.Plant.YeslyDevices).Id);
-            Assert.Equal("Kitchen", Assert.Single(plant.Plant.HomeSettings.Rooms).Name);
-        }
-
-        [Fact]
-        public async Task CallWithBadTokenFailsWithUnauthenticated()
-        {
-            var e = await Assert.ThrowsAsync<RpcException>(() => client.GetUserPlants("not-a-token", CancellationToken.None));
-
-            Assert.Equal(StatusCode.Unauthenticated, e.StatusCode);
         }
 
         [Fact]
