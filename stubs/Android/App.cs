@@ -146,7 +146,7 @@ namespace Android.App
         public bool IsFinishing => finishing;
         public Window Window { get; } = new Window();
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
-        public ScreenOrientation RequestedOrientation { get; set; }
+        public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
 
         public void SetTheme(int resId) { }
 
