@@ -93,7 +93,7 @@ namespace Velravo.WebApp
             var assets = Application.Context.Assets.List(subpath);
 
             bool exists = assets != null && assets.Length > 0;
-            var subpaths = exists ? assets.Select(x => $"{subpath}/{x}").ToArray() : null;
+            var subpaths = exists ? assets.Select(x => subpath.Length == 0 ? x : $"{subpath}/{x}").ToArray() : null;
 
             return new DirectoryContents(exists, subpaths);
         }
