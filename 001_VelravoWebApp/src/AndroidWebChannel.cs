@@ -56,7 +56,12 @@ namespace Velravo.WebApp
         {
             cancellationToken.ThrowIfCancellationRequested();
             // Don't send until we have the ready client message
-            await ClientReady.Task;
+            var cancelled = new TaskCompletionSource<bool>();
+            using (cancellationToken.Register(() => cancelled.TrySetResult(true)))
+            {
+                await Task.WhenAny(ClientReady.Task, cancelled.Task);
+            }
+            cancellationToken.ThrowIfCancellationRequested();
 
             logger.LogTrace("Sending message on android channel: {Message}", message);
             mainActivity.RunOnUiThread(() =>
@@ -73,6 +78,12 @@ namespace Velravo.WebApp
         public void Dispose()
         {
             logger.LogInformation("Disposing android web channel");
+            if (ports != null)
+            {
+                // ports[1] was handed to the page in Init; closing our end releases the channel
+                ports[0].SetWebMessageCallback(null);
+                ports[0].Close();
+            }
         }
     }
 }

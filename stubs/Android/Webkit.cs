@@ -114,6 +114,7 @@ namespace Android.Webkit
     {
         private readonly Queue<WebMessage> pending = new Queue<WebMessage>();
         private WebMessageCallback callback;
+        private bool closed;
 
         internal WebMessagePort Peer { get; set; }
 
@@ -128,10 +129,20 @@ namespace Android.Webkit
             }
         }
 
+        public void Close()
+        {
+            lock (pending)
+            {
+                closed = true;
+                pending.Clear();
+            }
+        }
+
         internal void Deliver(WebMessage message)
         {
             lock (pending)
             {
+                if (closed) return;
                 if (callback == null) pending.Enqueue(message);
                 else Post(message);
             }
