@@ -60,7 +60,7 @@ namespace Velravo.WebApp
 
             SetupLayoutAndTheme();
 
-            Android.Webkit.WebView.SetWebContentsDebuggingEnabled(true);
+            Android.Webkit.WebView.SetWebContentsDebuggingEnabled((ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0);
             
             activityDelegate = ServiceProvider.GetRequiredService<IMainActivityDelegate>();
 

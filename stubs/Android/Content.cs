@@ -23,6 +23,7 @@ namespace Android.Content
         public Resources Resources { get; } = new Resources();
         public Context ApplicationContext => Application.Context;
         public PackageManager PackageManager => PackageManager.Instance;
+        public ApplicationInfo ApplicationInfo => new ApplicationInfo { Flags = PackageManager.Instance.Debuggable ? ApplicationInfoFlags.Debuggable : 0 };
         public string PackageName => PackageManager.Instance.PackageName;
         public Looper MainLooper => Looper.MainLooper;
 
@@ -144,6 +145,12 @@ namespace Android.Content.PM
     public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
     [Flags] public enum ConfigChanges { Orientation = 128, ScreenSize = 1024 }
     public enum LaunchMode { Multiple = 0, SingleTop = 1 }
+    [Flags] public enum ApplicationInfoFlags { Debuggable = 2 }
+
+    public sealed class ApplicationInfo : Java.Lang.Object
+    {
+        public ApplicationInfoFlags Flags { get; internal set; }
+    }
 
     public sealed class PackageInfo : Java.Lang.Object
     {
@@ -172,6 +179,7 @@ namespace Android.Content.PM
         }
 
         internal string PackageName => (string)Manifest.Attribute("package") ?? "app";
+        internal bool Debuggable => (string)Manifest.Element("application")?.Attribute(AndroidNs + "debuggable") == "true";
 
         public PackageInfo GetPackageInfo(string packageName, int flags) => new PackageInfo
         {
