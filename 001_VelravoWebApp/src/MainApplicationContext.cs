@@ -8,7 +8,7 @@ namespace Velravo.WebApp
         {
             Instance = instance;
             Activity = activity;
-            if ((prevMainActivity ?? activity) is MainActivity mainActivity)
+            if (((activity as MainActivity) ?? prevMainActivity) is MainActivity mainActivity)
             {
                 MainActivity = mainActivity;
             }

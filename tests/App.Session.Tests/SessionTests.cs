@@ -225,6 +225,11 @@ namespace App.Session.Tests
 
             app.Post("webapp-platform-handler", "set-navigation", new { isRoot = true });
             Eventually(() => AndroidHost.Run(() => { MainActivity.OnBackPressed(); return MainActivity.IsFinishing; }), "the back button ends the activity");
+
+            // Launched again, the app's main activity is the new one.
+            var ended = MainActivity;
+            AndroidHost.Run(() => { Application.Context.StartActivity(typeof(SyteRel.MainActivity)); return 0; });
+            Eventually(() => MainActivity != ended, "the new activity is the main activity");
         }
     }
 
