@@ -34,7 +34,7 @@ namespace GarlaVia
 
         public override bool CanConvert(Type objectType)
         {
-            return objectType == typeof(string);
+            return objectType == typeof(Bliss2Season);
         }
     }
 }
