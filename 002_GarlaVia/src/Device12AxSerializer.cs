@@ -40,7 +40,7 @@ namespace GarlaVia
 			if (!castedData.IsValid())
 				throw new InvalidOperationException("Device12AxData is not valid.");
 
-			byte[] buffer = base.Serialize(data, command, pin, null); // Do not forward logger
+			byte[] buffer = base.Serialize(data, command, pin, startingBuffer); // Do not forward logger
 
 
 			CoordinateType locationType = castedData.LocationType;

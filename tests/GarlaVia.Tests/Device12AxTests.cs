@@ -28,6 +28,9 @@ namespace GarlaVia.Tests
             Assert.Equal(22 + 3 * 4, bytes.Length);
             Assert.Equal(JsonSupport.Serialize(data), JsonSupport.Serialize(read));
             Assert.Equal(1, ((Device12AxData)serializer.Deserialize(bytes, "12A1")).PulseEvents.Single().Channel);
+            // A calendar update keeps the program of the buffer it starts from.
+            var calendar = serializer.Serialize(data, NfcCommand.UpdateCalendar, null, bytes);
+            Assert.Equal(JsonSupport.Serialize(data), JsonSupport.Serialize(serializer.Deserialize(calendar, "12A2")));
         }
 
         [Fact]
