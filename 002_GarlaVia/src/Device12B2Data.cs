@@ -152,8 +152,8 @@ namespace GarlaVia
 
 		public static Device12B2Data Deserialize(string json)
 		{
-			// A null string gives default settings instead of reaching the JSON parser.
-			if (json == null)
+			// A null or empty string gives default settings instead of reaching the JSON parser.
+			if (String.IsNullOrEmpty(json))
 				return new Device12B2Data();
 
 			return JsonConvert.DeserializeObject<Device12B2Data>(json);
