@@ -189,7 +189,7 @@ namespace GarlaVia
                 // absent rather than as 0.
                 result = new Device12B2AstroEvent
                 {
-                    Type = function == Device12B2Function.AstroOff || function == Device12B2Function.Off || function == Device12B2Function.SunsetCorrection ? EventType.Off : EventType.On,
+                    Type = function == Device12B2Function.AstroOff || function == Device12B2Function.AstroOffPulse || function == Device12B2Function.SunsetCorrection ? EventType.Off : EventType.On,
                     Offset = MinAstro == 0 ? null as int? : MinAstro,
                     AstroCorrection = MinAstroCorrection == 0 ? null as int? : MinAstroCorrection,
                     PulseDuration = pulseDuration
