@@ -34,10 +34,10 @@ namespace GarlaVia
         
         public static Device12B2DailyEvent FromBuffer(byte[] config, int offset)
         {
-            // Day is read at Size and month at Size + 1 after offset, with the year fixed to 1970,
-            // so an impossible pair such as day 31 of month 2, or a zero byte, makes DateTime
-            // throw ArgumentOutOfRangeException.
-            return new Device12B2DailyEvent { Event = Device12B2EventParams.FromBuffer(config, offset).ToDevice12B2Event(), Date = new DateTime(1970, config[offset + Device12B2EventParams.Size + 1], config[offset + Device12B2EventParams.Size]) };
+            // Day is read at Size and month at Size + 1 after offset, with the year fixed to 1970
+            // (1972 for 29 February), so an impossible pair such as day 31 of month 2, or a zero
+            // byte, makes DateTime throw ArgumentOutOfRangeException.
+            return new Device12B2DailyEvent { Event = Device12B2EventParams.FromBuffer(config, offset).ToDevice12B2Event(), Date = new DateTime(config[offset + Device12B2EventParams.Size + 1] == 2 && config[offset + Device12B2EventParams.Size] == 29 ? 1972 : 1970, config[offset + Device12B2EventParams.Size + 1], config[offset + Device12B2EventParams.Size]) };
         }
 
         protected override void SerializePeriod(byte[] buffer, int offset)
@@ -189,12 +189,12 @@ namespace GarlaVia
 
         public static Device12B2YearlyEvent FromBuffer(byte[] config, int offset)
         {
-            // Both dates get the year 1970, and the five padding bytes are not read.
+            // Both dates get the year 1970 (1972 for 29 February), and the five padding bytes are not read.
             return new Device12B2YearlyEvent {
                 Event = Device12B2EventParams.FromBuffer(config, offset).ToDevice12B2Event(),
                 Model = (Device12B2ModelType)config[offset + Device12B2EventParams.Size],
-                StartDate = new DateTime(1970, config[offset + Device12B2EventParams.Size + 2], config[offset + Device12B2EventParams.Size + 1]),
-                EndDate = new DateTime(1970, config[offset + Device12B2EventParams.Size + 4], config[offset + Device12B2EventParams.Size + 3])
+                StartDate = new DateTime(config[offset + Device12B2EventParams.Size + 2] == 2 && config[offset + Device12B2EventParams.Size + 1] == 29 ? 1972 : 1970, config[offset + Device12B2EventParams.Size + 2], config[offset + Device12B2EventParams.Size + 1]),
+                EndDate = new DateTime(config[offset + Device12B2EventParams.Size + 4] == 2 && config[offset + Device12B2EventParams.Size + 3] == 29 ? 1972 : 1970, config[offset + Device12B2EventParams.Size + 4], config[offset + Device12B2EventParams.Size + 3])
             };
         }
 

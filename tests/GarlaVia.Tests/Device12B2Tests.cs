@@ -75,6 +75,9 @@ namespace GarlaVia.Tests
         {
             var serializer = new Device12B2Serializer();
             var data = Sample();
+            // An astro off pulse, and the 29th of February as a yearly event's end and a daily event's date.
+            ((Device12B2AstroEvent)data.YearlyEvents.First().Event).PulseDuration = TimeSpan.FromSeconds(30);
+            data.YearlyEvents.First().EndDate = data.DailyEvents.ElementAt(1).Date = new DateTime(1972, 2, 29);
 
             var bytes = serializer.Serialize(data, NfcCommand.UpdateProgram, null);
             var read = (Device12B2Data)serializer.Deserialize(bytes, "12B2");
