@@ -62,6 +62,7 @@ namespace GarlaVia.Tests
         public void GeoLookupTakesFirstExactMatch()
         {
             Assert.Equal("Boston", DeviceGeoUtilities.GetCityByLocation(42, -71).City);
+            Assert.Equal("Los Angeles", DeviceGeoUtilities.GetCityByLocation(34, -118).City);
             Assert.Null(DeviceGeoUtilities.GetCityByLocation(31, -87));
             Assert.Equal(44, DeviceGeoUtilities.GetCityByName(CountryType.Canada, null, "Toronto").Latitude);
             Assert.Null(DeviceGeoUtilities.GetCityByName(CountryType.Canada, "Ontario", "Toronto"));
