@@ -18,6 +18,8 @@ namespace GarlaVia
             switch (unitOfMeasure) {
                 case UnitOfMeasure.Celsius:
                     return Bliss2TemperatureUnitOfMeasure.Celsius;
+                case UnitOfMeasure.Fahrenheit:
+                    return Bliss2TemperatureUnitOfMeasure.Fahrenheit;
                 default:
                     throw new ApplicationException($"Unit of measure {unitOfMeasure} not handled.");
             }
