@@ -25,10 +25,10 @@ namespace PelraRio.Grpc.Common.Model.V1 {
       , pb::IBufferMessage
   , IPlantRequest, IEntityWithClientInfo, IRequestValidable {
     /// <summary>
-    /// Passes only when both sub-messages are present and Timezone has at least one non-whitespace
-    /// character, so "   " fails just as "" does.
+    /// Passes only when both sub-messages are present, PlantId is not empty and Timezone has at
+    /// least one non-whitespace character, so "   " fails just as "" does.
     /// </summary>
-    public bool IsValid() => ClientInfo != null && PlantVersions != null && !string.IsNullOrWhiteSpace(Timezone);
+    public bool IsValid() => ClientInfo != null && PlantVersions != null && !string.IsNullOrEmpty(PlantId) && !string.IsNullOrWhiteSpace(Timezone);
         /// <summary>
         /// Shared by every parse; its factory gives each parse a fresh, empty instance to merge
         /// bytes into.
