@@ -48,7 +48,7 @@ public sealed partial class SetUnitOfMeasureCommandRequest : IEntityWithClientIn
     {
         return ClientInfo is not null
         && ((IRequestWithDeviceInfo)this).IsValidDevice()
-        && UnitOfMeasure == UnitOfMeasure.Celsius;
+        && (UnitOfMeasure == UnitOfMeasure.Celsius || UnitOfMeasure == UnitOfMeasure.Fahrenheit);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
