@@ -268,12 +268,18 @@ namespace GarlaVia.Android
 			if (action == "com.zentavik.Toolbox.Gatt.Disconnected")
 			{
 				DisconnectDevice(device);
+				device.ConnectCompletionSource.TrySetResult(null);
 			}
 
 			if (action == "com.zentavik.Toolbox.Gatt.ServicesDiscovered" && status == GattStatus.Success)
 			{
 				device.IsConnected = true;
 				device.ConnectCompletionSource.TrySetResult(device);
+			}
+			else if (action == "com.zentavik.Toolbox.Gatt.ServicesDiscovered" && !device.IsConnected)
+			{
+				RemoveDeviceByHwAddress(hwAddress);
+				device.ConnectCompletionSource.TrySetResult(null);
 			}
 		}
 
