@@ -89,6 +89,9 @@ namespace Android.Content
         public Intent(Context packageContext, Type type) { ComponentType = type; }
 
         public string Action { get; set; }
+
+        // Every receiver here is the app's own, so a package restriction leaves them all.
+        public Intent SetPackage(string packageName) => this;
         public Android.Net.Uri Data { get; }
         internal Type ComponentType { get; set; }
 

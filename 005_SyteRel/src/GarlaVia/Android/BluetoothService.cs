@@ -732,6 +732,7 @@ namespace GarlaVia.Android
         private void BroadcastUpdate(string action, GattStatus status, BluetoothDevice device, BluetoothGattCharacteristic characteristic = null)
         {
             var intent = new Intent(action);
+            intent.SetPackage(PackageName);
             if (characteristic != null)
             {
                 intent.PutExtra("com.zentavik.ble.Uuid", characteristic.Uuid);
