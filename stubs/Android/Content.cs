@@ -18,6 +18,7 @@ namespace Android.Content
         public const string BluetoothService = "bluetooth";
 
         private static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> receivers = new List<(BroadcastReceiver, IntentFilter)>();
+        private static readonly Dictionary<IServiceConnection, (Service Instance, Intent Intent)> bound = new Dictionary<IServiceConnection, (Service, Intent)>();
 
         public AssetManager Assets { get; } = new AssetManager();
         public Resources Resources { get; } = new Resources();
@@ -70,11 +71,24 @@ namespace Android.Content
             Looper.MainLooper.Post(() =>
             {
                 var instance = (Service)Activator.CreateInstance(service.ComponentType);
+                lock (bound) bound[conn] = (instance, service);
                 instance.OnCreate();
                 var binder = instance.OnBind(service);
                 conn.OnServiceConnected(new ComponentName(PackageName, service.ComponentType.FullName), binder);
             });
             return true;
+        }
+
+        // Each binding has its own service instance here, so unbinding it also destroys that instance.
+        public void UnbindService(IServiceConnection conn)
+        {
+            Looper.MainLooper.Post(() =>
+            {
+                (Service Instance, Intent Intent) binding;
+                lock (bound) if (!bound.Remove(conn, out binding)) return;
+                binding.Instance.OnUnbind(binding.Intent);
+                binding.Instance.OnDestroy();
+            });
         }
     }
 

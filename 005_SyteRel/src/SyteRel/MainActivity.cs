@@ -85,7 +85,7 @@ namespace SyteRel
             }
 
             string[] missingPermissions = null;
-            if (this.missingPermissionsCount == -1)
+            if (this.missingPermissionsCount < 0)
             {
                 string[] requiredPermissions = Build.VERSION.SdkInt switch
                 {
@@ -125,6 +125,12 @@ namespace SyteRel
             {
                 this.missingPermissionsCount--;
             }
+            else
+            {
+                this.missingPermissionsCount = -1;
+                this.bluetoothServiceCompletionSource?.TrySetException(new InvalidOperationException("Bluetooth permission was not granted."));
+                this.bluetoothServiceCompletionSource = null;
+            }
 
             if (this.missingPermissionsCount == 0)
             {
@@ -147,6 +153,18 @@ namespace SyteRel
             }
         }
 
+        protected override void OnDestroy()
+        {
+            if (this.bluetoothServiceConnection != null)
+            {
+                UnbindService(this.bluetoothServiceConnection);
+                this.bluetoothServiceConnection = null;
+                this.bluetoothService = null;
+            }
+
+            base.OnDestroy();
+        }
+
         Activity IBluetoothServiceConsumer.Activity => this;
 
         void IBluetoothServiceConsumer.OnServiceConnected(IBluetoothService service)
@@ -159,6 +177,11 @@ namespace SyteRel
             else
             {
                 this.bluetoothServiceCompletionSource?.SetException(new InvalidOperationException("Could not initialize BLE service."));
+                if (this.bluetoothServiceConnection != null)
+                {
+                    UnbindService(this.bluetoothServiceConnection);
+                    this.bluetoothServiceConnection = null;
+                }
             }
 
             this.bluetoothServiceCompletionSource = null;
