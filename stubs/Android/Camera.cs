@@ -20,6 +20,7 @@ namespace Android.Gms.Vision
         private Context context;
         private Detector detector;
         private float fps = 30f;
+        private int run;
 
         public sealed class Builder : Java.Lang.Object
         {
@@ -52,11 +53,12 @@ namespace Android.Gms.Vision
             var nv21 = new byte[size + size / 2];
             Array.Copy(image.Data, nv21, size);
             Array.Fill(nv21, (byte)128, size, size / 2);
+            var thisRun = Interlocked.Increment(ref run);
             new Thread(() =>
             {
                 using var buffer = Java.Nio.ByteBuffer.AllocateDirect(nv21.Length);
                 Marshal.Copy(nv21, 0, buffer.GetDirectBufferAddress(), nv21.Length);
-                while (!(context is Activity activity && activity.IsFinishing))
+                while (thisRun == run && !(context is Activity activity && activity.IsFinishing))
                 {
                     buffer.Rewind();
                     detector.ReceiveFrame(new Frame.Builder().SetImageData(buffer, width, height, ImageFormatType.Nv21).Build());
@@ -64,6 +66,15 @@ namespace Android.Gms.Vision
                 }
             }) { IsBackground = true, Name = "Camera" }.Start();
             return this;
+        }
+
+        public void Stop() => Interlocked.Increment(ref run);
+
+        // As on Android, releasing the camera source also releases its detector.
+        public void Release()
+        {
+            Stop();
+            detector.Release();
         }
     }
 }

@@ -112,10 +112,11 @@ namespace SyteRel {
             /// <summary>
             /// Sets the flag under the lock first, so it waits for any running Detect call and
             /// later calls return empty. Only then is the inner detector released and the direct
-            /// buffer freed.
+            /// buffer freed. The camera source releases it too, so a second call does nothing.
             /// </summary>
             public override void Release() {
                 lock (releaseLock) {
+                    if (released) return;
                     released = true;
                 }
                 innerDetector.Release();
@@ -151,6 +152,7 @@ namespace SyteRel {
 
         protected override void OnPause() {
             base.OnPause();
+            cameraSource?.Stop();
         }
 
         /// <summary>
@@ -159,6 +161,10 @@ namespace SyteRel {
         /// </summary>
         protected override void OnDestroy() {
             base.OnDestroy();
+            if (cameraSource != null) {
+                cameraSource.Release();
+                cameraSource = null;
+            }
             if (detector != null) {
                 detector.Release();
                 detector = null;
