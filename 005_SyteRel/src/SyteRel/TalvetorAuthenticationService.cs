@@ -16,6 +16,8 @@ using Microsoft.Extensions.Options;
 using System;
 using System.Net.Http;
 using System.Security.Claims;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 
@@ -23,6 +25,7 @@ namespace SyteRel {
     public class AndroidTalvetorSignInRequest {
         public string Url { get; set; }
         public string State { get; set; }
+        public string CodeVerifier { get; set; }
     }
 
     public class AndroidTalvetorSignInResponse {
@@ -99,6 +102,10 @@ namespace SyteRel {
             return signinRequest.Url;
         }
 
+        private static string Base64UrlEncode(byte[] data) {
+            return Convert.ToBase64String(data).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+        }
+
 
 
 
@@ -126,16 +133,27 @@ namespace SyteRel {
             var state = Guid.NewGuid().ToString("N");
             var redirectUri = Uri.EscapeDataString(RedirectUri);
 
+            var verifierBytes = new byte[32];
+            using (var rng = RandomNumberGenerator.Create()) {
+                rng.GetBytes(verifierBytes);
+            }
+            var codeVerifier = Base64UrlEncode(verifierBytes);
+            string codeChallenge;
+            using (var sha256 = SHA256.Create()) {
+                codeChallenge = Base64UrlEncode(sha256.ComputeHash(Encoding.ASCII.GetBytes(codeVerifier)));
+            }
+
             var platformService = ServiceProvider.GetRequiredService<IPlatformService>();
             // Takes the first two characters, e.g. "en-US" gives "&language=en"; a language string
             // shorter than two characters makes Substring throw.
             var language = $"&language={platformService.PlatformLanguage.Substring(0,2)}";
 
-            var authUrl = $"{options.Authority}/connect/authorize?client_id={Uri.EscapeDataString(options.ClientId)}&response_type=code&state={state}&scope={Uri.EscapeDataString(options.Scope)}&redirect_uri={redirectUri}{language}";
+            var authUrl = $"{options.Authority}/connect/authorize?client_id={Uri.EscapeDataString(options.ClientId)}&response_type=code&state={state}&scope={Uri.EscapeDataString(options.Scope)}&redirect_uri={redirectUri}&code_challenge={codeChallenge}&code_challenge_method=S256{language}";
 
             var request = new AndroidTalvetorSignInRequest {
                 Url = authUrl,
-                State = state
+                State = state,
+                CodeVerifier = codeVerifier
             };
 
 
@@ -204,6 +222,7 @@ namespace SyteRel {
                     ClientId = options.ClientId,
                     Code = response.Code,
                     RedirectUri = RedirectUri,
+                    CodeVerifier = this.signinRequest?.CodeVerifier,
                 });
 
                 if (tokenResponse.IsError) {
