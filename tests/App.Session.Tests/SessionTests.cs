@@ -69,6 +69,14 @@ namespace App.Session.Tests
             Assert.False(Login(method).GetProperty("isAuthenticated").GetBoolean());
         }
 
+        [Theory]
+        [InlineData("login")]
+        [InlineData("register")]
+        public void ANotJsonPayloadIsAnsweredSignedOut(string action)
+        {
+            Assert.False(app.Ask("authentication-handler", action, "not json").GetProperty("payload").GetProperty("isAuthenticated").GetBoolean());
+        }
+
         [Fact]
         public void LoginCancelledInTheProviderScreenSignsNobodyIn()
         {

@@ -66,6 +66,9 @@ namespace SyteRel.WebApp
 
         private async void Login(WebMessageManager manager, WebMessageData message, CancellationToken cancellationToken)
         {
+            var responded = false;
+            try
+            {
             var args = JsonSerializer.Deserialize<LoginArguments>(message.Payload, new JsonSerializerOptions()
             {
                 
@@ -101,10 +104,20 @@ namespace SyteRel.WebApp
             };
 
             await manager.SendMessage(responseMessage, cancellationToken);
+            responded = true;
 
             if (result != null)
             {
                 await plantStore.SetCurrentUserId(result.UserId, cancellationToken);
+            }
+            }
+            catch (Exception ex)
+            {
+                logger.LogWarning(ex, "Unexpected error while executing login action.");
+                if (!responded)
+                {
+                    await SendFailedSignInResult(manager, message);
+                }
             }
         }
 
@@ -116,6 +129,8 @@ namespace SyteRel.WebApp
 
         private async void Register(WebMessageManager manager, WebMessageData message, CancellationToken cancellationToken)
         {
+            try
+            {
             var args = JsonSerializer.Deserialize<LoginArguments>(message.Payload, new JsonSerializerOptions()
             {
 
@@ -148,6 +163,35 @@ namespace SyteRel.WebApp
             };
 
             await manager.SendMessage(responseMessage, cancellationToken);
+            }
+            catch (Exception ex)
+            {
+                logger.LogWarning(ex, "Unexpected error while executing register action.");
+                await SendFailedSignInResult(manager, message);
+            }
+        }
+
+        private async Task SendFailedSignInResult(WebMessageManager manager, WebMessageData message)
+        {
+            try
+            {
+                var responseMessage = new HostMessageData()
+                {
+                    HandlerAction = message.HandlerAction,
+                    Action = HostMessageAction.InvokeCallback,
+                    HandlerId = message.HandlerId,
+                    Id = message.Id,
+                    Payload = JsonSerializer.Serialize(new SignInResult(), new JsonSerializerOptions()
+                    {
+                        PropertyNamingPolicy = JsonNamingPolicy.CamelCase
+                    })
+                };
+                await manager.SendMessage(responseMessage, CancellationToken.None);
+            }
+            catch (Exception ex)
+            {
+                logger.LogWarning(ex, "Error while sending sign-in result.");
+            }
         }
 
         private async Task HandleLoad(WebMessageManager manager, WebMessageData message, CancellationToken cancellationToken)
@@ -224,7 +268,7 @@ namespace SyteRel.WebApp
                 var client = httpClientFactory.CreateClient();
                 client.BaseAddress = new Uri(options.Authority);
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-                var resp = await client.PostJsonAsync(new Uri(client.BaseAddress, "/_api/v1/auth/generate-login-token"), new[] { "api.auth.v1" });
+                using var resp = await client.PostJsonAsync(new Uri(client.BaseAddress, "/_api/v1/auth/generate-login-token"), new[] { "api.auth.v1" });
                 if (resp.IsSuccessStatusCode)
                 {
                     var content = await resp.Content.ReadAsStringAsync();
