@@ -198,7 +198,7 @@ namespace SyteRel.WebApp
 
             request.Timezone = platformService.PlatformTimezone;
 
-            var response = client.AssociateBliss2(
+            using var response = client.AssociateBliss2(
                 request,
                 await GetToken(cancellationToken), cancellationToken);
 
