@@ -26,6 +26,8 @@ namespace App.Control.Tests
                 foreach (var (time, temperature, setPoint, mode) in new[]
                 {
                     (day.AddHours(-0.5), 190, 200, 2), (day.AddHours(8), 195, 0, 1), (day.AddDays(2).AddHours(12), 205, 0, 0), (day.AddDays(3).AddHours(0.5), 200, 210, 2),
+                    // The cloud is asked for a day more on each side; those days' events stay out.
+                    (day.AddDays(-2).AddHours(12), 180, 0, 0), (day.AddDays(4).AddHours(12), 210, 0, 0),
                 })
                 {
                     history.Add((plant.BlissId, time, Event(time, temperature, setPoint, mode)));

@@ -101,7 +101,7 @@ namespace SyteRel.WebApp
                 var beforeFirstDayEvents = allHistory.Where(x => x.Day.ToDateTime().Date == requestedFrom.Date).SingleOrDefault();
                 var afterLastDayEvents = allHistory.Where(x => x.Day.ToDateTime().Date == requestedTo.Date).SingleOrDefault();
 
-                var historyRange = allHistory.Where(x => x != beforeFirstDayEvents && x != afterLastDayEvents).ToArray();
+                var historyRange = allHistory.Where(x => x.Day.ToDateTime().Date > requestedFrom && x.Day.ToDateTime().Date < requestedTo).ToArray();
 
                 var thisDayCounter = requestedFrom.AddDays(1);
                 var dailyHistory = new List<DailyHistory>();
