@@ -176,6 +176,7 @@ public class BluetoothQueue
     {
         await pauseSemaphore.WaitAsync(cancellationToken);
         logger.LogInformation("Pausing bluetooth listen");
+        TaskCompletionSource<bool>? waitTcs = null;
 
         try
         {
@@ -190,7 +191,7 @@ public class BluetoothQueue
             }
             
             isPaused = true;
-            pauseTcs ??= new TaskCompletionSource<bool>();
+            waitTcs = pauseTcs ??= new TaskCompletionSource<bool>();
         }
         catch (Exception e)
         {
@@ -201,7 +202,8 @@ public class BluetoothQueue
             pauseSemaphore.Release();
         }
         
-        await pauseTcs.Task;
+        if (waitTcs != null)
+            await waitTcs.Task;
     }
 
     public async Task Resume(CancellationToken cancellationToken)
@@ -260,15 +262,16 @@ public class BluetoothQueue
                     continue;
                 }
 
-                var actionCts = new CancellationTokenSource(millisecondsDelay: 200);
-                var actionCancellation =
-                    CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, actionCts.Token).Token;
+                using var actionCts = new CancellationTokenSource(millisecondsDelay: 200);
+                using var linkedCts =
+                    CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, actionCts.Token);
+                var actionCancellation = linkedCts.Token;
 
                 var queueItem = MessageQueue.Take(actionCancellation);
                 if (isPaused && queueItem.IsDroppable)
                     continue;
 
-                platformService.RunOnUiThread(() => queueItem.Action.Invoke(actionCancellation));
+                platformService.RunOnUiThread(() => queueItem.Action.Invoke(cancellationToken));
                 await queueItem.TaskCompletionSource.Task;
             }
             catch (OperationCanceledException)
@@ -357,21 +360,19 @@ public class BluetoothQueue
         var tcs = new TaskCompletionSource<bool>();
         MessageQueue.Add(new BluetoothQueueItem
         {
-            Action = cancellationToken =>
+            Action = async cancellationToken =>
             {
                 try
                 {
-                    var task = action.Invoke(cancellationToken);
+                    await action.Invoke(cancellationToken);
                     tcs.TrySetResult(true);
-                    return task;
                 }
                 catch (Exception e)
                 {
                     tcs.TrySetException(e);
-                    return Task.FromException(e);
                 }
             },
-            IsDroppable = false,
+            IsDroppable = true,
             TaskCompletionSource = tcs
         }, cancellationToken);
     }
