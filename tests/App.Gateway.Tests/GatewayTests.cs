@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text.Json;
 using Devices;
+using Microsoft.Extensions.DependencyInjection;
 using PelraRio.Grpc.Common.Model.V1;
 using SyteRel.WebApp;
 using Xunit;
@@ -41,6 +42,14 @@ namespace App.Gateway.Tests
             var networks = plant.Ask(H, "scan-gateway-wifi", new { gatewayAddress = GatewayPlant.GatewayAddress });
 
             Assert.Equal(new[] { "Home", "Office" }, networks.EnumerateArray().Select(n => n.GetString()));
+            var bluetooth = ((Velravo.WebApp.MainApplication)Android.App.Application.Context).ServiceProvider
+                .GetRequiredService<IBluetoothServiceAccessor>().GetBluetoothService().Result;
+            var end = DateTime.UtcNow.AddSeconds(5);
+            while (bluetooth.IsConnected(GatewayPlant.GatewayAddress, out _))
+            {
+                Assert.True(DateTime.UtcNow < end, "the gateway stays connected");
+                System.Threading.Thread.Sleep(50);
+            }
         }
 
         [Fact]

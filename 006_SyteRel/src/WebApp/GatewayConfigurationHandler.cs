@@ -115,16 +115,23 @@ namespace SyteRel.WebApp
             var btChannel = new DeviceGatewayChannel(bluetoothService, logger);
 
             var btDevice = await btChannel.AwakeAndConnect(args.GatewayAddress, false, cancellationToken);
-            var networks = await btChannel.ReadWifiNetworks(btDevice);
-
-            await manager.SendMessage(new HostMessageData
+            try
             {
-                HandlerAction = message.HandlerAction,
-                Action = HostMessageAction.Resolve,
-                HandlerId = message.HandlerId,
-                Id = message.Id,
-                Payload = JsonSerializer.Serialize(networks, new JsonSerializerOptions { PropertyNamingPolicy = JsonNamingPolicy.CamelCase })
-            }, cancellationToken);
+                var networks = await btChannel.ReadWifiNetworks(btDevice);
+
+                await manager.SendMessage(new HostMessageData
+                {
+                    HandlerAction = message.HandlerAction,
+                    Action = HostMessageAction.Resolve,
+                    HandlerId = message.HandlerId,
+                    Id = message.Id,
+                    Payload = JsonSerializer.Serialize(networks, new JsonSerializerOptions { PropertyNamingPolicy = JsonNamingPolicy.CamelCase })
+                }, cancellationToken);
+            }
+            finally
+            {
+                await btDevice.Disconnect();
+            }
         }
 
         private async Task HandleAssociateGateway(WebMessageManager manager, WebMessageData message, CancellationToken cancellationToken)
@@ -174,79 +181,87 @@ namespace SyteRel.WebApp
             // Connect to gateway
             var btDevice = await btChannel.AwakeAndConnect(args.GatewayAddress, false, cancellationToken);
 
-            // Send wifi configuration
-            if (!await btChannel.SendWifiConfiguration(btDevice, secret, args.WifiSsid, args.WifiPassword, true))
+            try
             {
-                logger.LogInformation("Error while sending WiFi configuration");
-                await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = AssociateGatewayErrors.WifiConnectionError });
-                await btDevice.Disconnect();
-                return;
-            }
-
-            await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.SendingConfiguration });
-
-            // Send configuration to gateway
-            if (!await btChannel.SendGatewayConfiguration(btDevice, secret, options.MqttAddress,
-                TimeZoneInfo.Local.DisplayName, new GatewaySettings
+                // Send wifi configuration
+                if (!await btChannel.SendWifiConfiguration(btDevice, secret, args.WifiSsid, args.WifiPassword, true))
                 {
-                    PlantHandle = plantDataCache.GetCurrentPlantId(),
-                    GatewayId = gatewayConfiguration.GatewayCertificateId,
-                    GatewayHandle = args.GatewayId,
-                    GatewayCrt = gatewayConfiguration.GatewayCertificate,
-                    GatewayKey = gatewayConfiguration.GatewayKey,
-                    CACertificate = gatewayConfiguration.CACertificate,
-                    ClientKeyIndex = gatewayConfiguration.ClientKeyIndex.Value
-                }))
-            {
-                logger.LogInformation("Error while sending configuration to gateway");
-                await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = AssociateGatewayErrors.ConfigurationError });
-                await btDevice.Disconnect();
-                return;
-            }
+                    logger.LogInformation("Error while sending WiFi configuration");
+                    await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = AssociateGatewayErrors.WifiConnectionError });
+                    await btDevice.Disconnect();
+                    return;
+                }
 
-            if (((TalvetorGatewayFlags)btDevice.ScanDevice.Flags).HasFlag(TalvetorGatewayFlags.ContinuousMode))
-            {
-                // Set automatic mode
-                if (!await btChannel.SendGatewayFunctioningMode(btDevice, secret, false))
+                await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.SendingConfiguration });
+
+                // Send configuration to gateway
+                if (!await btChannel.SendGatewayConfiguration(btDevice, secret, options.MqttAddress,
+                    TimeZoneInfo.Local.DisplayName, new GatewaySettings
+                    {
+                        PlantHandle = plantDataCache.GetCurrentPlantId(),
+                        GatewayId = gatewayConfiguration.GatewayCertificateId,
+                        GatewayHandle = args.GatewayId,
+                        GatewayCrt = gatewayConfiguration.GatewayCertificate,
+                        GatewayKey = gatewayConfiguration.GatewayKey,
+                        CACertificate = gatewayConfiguration.CACertificate,
+                        ClientKeyIndex = gatewayConfiguration.ClientKeyIndex.Value
+                    }))
+                {
+                    logger.LogInformation("Error while sending configuration to gateway");
+                    await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = AssociateGatewayErrors.ConfigurationError });
+                    await btDevice.Disconnect();
+                    return;
+                }
+
+                if (((TalvetorGatewayFlags)btDevice.ScanDevice.Flags).HasFlag(TalvetorGatewayFlags.ContinuousMode))
+                {
+                    // Set automatic mode
+                    if (!await btChannel.SendGatewayFunctioningMode(btDevice, secret, false))
+                    {
+                        logger.LogInformation("Error while sending gateway functioning mode");
+                        await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = AssociateGatewayErrors.ConfigurationError });
+                        await btDevice.Disconnect();
+                        return;
+                    }
+                }
+
+                // Reboot gateway
+                if (!await btChannel.SendRebootCommand(btDevice, secret))
                 {
                     logger.LogInformation("Error while sending gateway functioning mode");
                     await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = AssociateGatewayErrors.ConfigurationError });
                     await btDevice.Disconnect();
                     return;
                 }
-            }
 
-            // Reboot gateway
-            if (!await btChannel.SendRebootCommand(btDevice, secret))
-            {
-                logger.LogInformation("Error while sending gateway functioning mode");
-                await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = AssociateGatewayErrors.ConfigurationError });
-                await btDevice.Disconnect();
-                return;
+                // Update server
+                var response = await client.AssociateGateway(new AssociateGatewayRequest
+                {
+                    PlantId = plantDataCache.GetCurrentPlantId(),
+                    PlantVersions = plantDataCache.GetCurrentPlantVersions(),
+                    CACertificate = gatewayConfiguration.CACertificate,
+                    ClientKeyIndex = gatewayConfiguration.ClientKeyIndex.Value,
+                    GatewayAddress = args.GatewayAddress,
+                    GatewayCertificate = gatewayConfiguration.GatewayCertificate,
+                    GatewayCertificateId = gatewayConfiguration.GatewayCertificateId,
+                    GatewayId = args.GatewayId,
+                    GatewayKey = gatewayConfiguration.GatewayKey,
+                    Flags = btDevice.ScanDevice.Flags,
+                    FirmwareVersion = btDevice.ScanDevice.FirmwareVersion,
+                    Secret = Convert.ToBase64String(secret)
+                }, await GetToken(cancellationToken), cancellationToken);
+                if (response.RequestResult != RequestResult.Success)
+                {
+                    logger.LogInformation("Error while saving data on the server:  {reason}", response.FailReason.ToString());
+                    await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = response.FailReason.ToString() });
+                    await btDevice.Disconnect();
+                    return;
+                }
             }
-
-            // Update server
-            var response = await client.AssociateGateway(new AssociateGatewayRequest
+            catch
             {
-                PlantId = plantDataCache.GetCurrentPlantId(),
-                PlantVersions = plantDataCache.GetCurrentPlantVersions(),
-                CACertificate = gatewayConfiguration.CACertificate,
-                ClientKeyIndex = gatewayConfiguration.ClientKeyIndex.Value,
-                GatewayAddress = args.GatewayAddress,
-                GatewayCertificate = gatewayConfiguration.GatewayCertificate,
-                GatewayCertificateId = gatewayConfiguration.GatewayCertificateId,
-                GatewayId = args.GatewayId,
-                GatewayKey = gatewayConfiguration.GatewayKey,
-                Flags = btDevice.ScanDevice.Flags,
-                FirmwareVersion = btDevice.ScanDevice.FirmwareVersion,
-                Secret = Convert.ToBase64String(secret)
-            }, await GetToken(cancellationToken), cancellationToken);
-            if (response.RequestResult != RequestResult.Success)
-            {
-                logger.LogInformation("Error while saving data on the server:  {reason}", response.FailReason.ToString());
-                await SendStatus(new AssociateGatewayStatus { Step = AssociateGatewaySteps.Error, ErrorCode = response.FailReason.ToString() });
                 await btDevice.Disconnect();
-                return;
+                throw;
             }
 
             await btDevice.Disconnect();
@@ -287,8 +302,15 @@ namespace SyteRel.WebApp
             var btDevice = await btChannel.AwakeAndConnect(address, false, cancellationToken);
 
             // Send wifi configuration
-            var result = await btChannel.SendWifiConfiguration(btDevice, cmdSecret, args.WifiSsid, args.WifiPassword, false);
-            await btDevice.Disconnect();
+            bool result;
+            try
+            {
+                result = await btChannel.SendWifiConfiguration(btDevice, cmdSecret, args.WifiSsid, args.WifiPassword, false);
+            }
+            finally
+            {
+                await btDevice.Disconnect();
+            }
 
             await manager.SendMessage(new HostMessageData
             {
