@@ -134,6 +134,10 @@ namespace SyteRel.WebApp
             }
 
             var lastCounter = keys[key.Handle].Counter;
+            if (key.Type == KeyType.Scenario)
+            {
+                lastCounter &= (1 << 24) - 1;
+            }
 
             var nextCounter = lastCounter + 1;
 
@@ -145,8 +149,8 @@ namespace SyteRel.WebApp
             }
 
             // Scenario keys store the client serial from bit 24 up: serial 2 with counter 130
-            // stores 130 | (2 << 24). The next call starts from that stored value, serial bits
-            // included.
+            // stores 130 | (2 << 24). The next call starts from that stored value with the serial
+            // bits removed.
             if (key.Type == KeyType.Scenario)
             {
                 keys[key.Handle].Counter =
