@@ -118,10 +118,10 @@ namespace SyteRel.WebApp
         public Dictionary<string, IEnumerable<BlissDevice>> BlissOffline()
         {
             // Picks BLISS2 devices whose gateway is not connected and groups them by gateway id. A
-            // device with a null gateway id also passes the filter, and ToDictionary then throws
-            // because dictionary keys cannot be null.
+            // device with a null gateway id is left out of the filter, because dictionary keys
+            // cannot be null.
             return this.currentPlantData.BlissDevices
-                .Where(x => x.Tag == "BLISS2" 
+                .Where(x => x.Tag == "BLISS2" && x.GatewayId != null
                         && this.currentPlantData.ConnectedGateways.FirstOrDefault(y => y == x.GatewayId) == null)
                 .GroupBy(x => x.GatewayId)
                 .ToDictionary(x => x.Key, x => x.AsEnumerable());
@@ -236,7 +236,7 @@ namespace SyteRel.WebApp
             // lists from the update settings. The cache is changed before the save.
             this.currentPlantData.Rooms = plantHomeSettings.Rooms.Select(x => x.Adapt<Room>());
             this.currentPlantData.Remotes = plantHomeSettings.Remotes.Select(x => x.Adapt<Remote>());
-            this.currentPlantData.RoomRemotes = plantHomeSettings.Remotes.Select(x => x.Adapt<RoomRemote>());
+            this.currentPlantData.RoomRemotes = plantHomeSettings.RoomRemotes.Select(x => x.Adapt<RoomRemote>());
             this.currentPlantData.RemotesUpdates = plantUpdateHomeSettings.Remotes.Select(x => x.Adapt<RemoteUpdate>());
             this.currentPlantData.RoomRemotesUpdates = plantUpdateHomeSettings.RoomRemotes.Select(x => x.Adapt<RoomRemoteUpdate>());
 
