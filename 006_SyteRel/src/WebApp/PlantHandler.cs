@@ -197,7 +197,14 @@ public sealed class PlantHandler : IWebMessageHandler, IAsyncDisposable
 
     private async void HandleForceReloadPlant(object sender, ForceReloadEventArgs e)
     {
-        await LoadPlant(null, CancellationToken.None);
+        try
+        {
+            await LoadPlant(null, CancellationToken.None);
+        }
+        catch (Exception e2)
+        {
+            logger.LogWarning(e2, "Unexpected exception while reloading plant");
+        }
     }
 
     public async ValueTask DisposeAsync()
