@@ -34,8 +34,7 @@ namespace SyteRel.WebApp
 
         private Task HandleRead(WebMessageManager manager, WebMessageData message)
         {
-            this.Read(manager, message, CancellationToken.None);
-            return Task.CompletedTask;
+            return this.Read(manager, message, CancellationToken.None);
         }
 
         private async Task HandleReadWifi(WebMessageManager manager, WebMessageData message, CancellationToken cancellationToken)
@@ -76,7 +75,7 @@ namespace SyteRel.WebApp
             }
         }
 
-        private async void Read(WebMessageManager manager, WebMessageData message, CancellationToken cancellationToken)
+        private async Task Read(WebMessageManager manager, WebMessageData message, CancellationToken cancellationToken)
         {
             try
             {
