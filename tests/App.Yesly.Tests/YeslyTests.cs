@@ -102,10 +102,12 @@ namespace App.Yesly.Tests
             return buttonId;
         }
 
-        [Fact]
-        public void AssociateButtonUpdatesAnOldFirmwareOfAScenarioButton()
+        [Theory]
+        [InlineData("{\"Ch1Function\":\"Scenario\",\"Ch2Function\":\"None\"}")]
+        [InlineData("{\"Ch1Function\":\"None\",\"Ch2Function\":\"Scenario\"}")]
+        public void AssociateButtonUpdatesAnOldFirmwareOfAScenarioButton(string configuration)
         {
-            var buttonId = AddButton("{\"Ch1Function\":\"Scenario\",\"Ch2Function\":\"None\"}");
+            var buttonId = AddButton(configuration);
             Sync();
 
             var steps = Steps(h.Post(H, "associate-button", new { deviceId = buttonId, tag = "1YP2", address = Button }), 5, 7, Button, 1);

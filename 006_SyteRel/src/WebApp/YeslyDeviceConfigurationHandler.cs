@@ -290,6 +290,7 @@ namespace SyteRel.WebApp
 
             if (deviceUpdate == null)
             {
+                await deviceBt.Disconnect();
                 throw new InvalidOperationException("Cannot find configuration");
             }
 
@@ -337,6 +338,8 @@ namespace SyteRel.WebApp
 
                 logger.LogDebug("Sending generic awake.");
 
+                searchButtonCancellationToken?.Cancel();
+                searchButtonCancellationToken?.Dispose();
                 searchButtonCancellationToken = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
 
                 bluetoothService.SendAwake(address: null, priority: 255, threshold: 4, scanPeriodMillis: 5000, timeoutMillis: -1, cancellationToken: searchButtonCancellationToken.Token);
@@ -509,7 +512,8 @@ namespace SyteRel.WebApp
                 {
                     var deviceScanner = scope.ServiceProvider.GetRequiredService<BluetoothDeviceScanner>();
 
-                    var searchCancellationToken = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, new CancellationTokenSource(TimeSpan.FromSeconds(120)).Token);
+                    using var searchTimeoutSource = new CancellationTokenSource(TimeSpan.FromSeconds(120));
+                    using var searchCancellationToken = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, searchTimeoutSource.Token);
                     await Task.Delay(TimeSpan.FromSeconds(1));
                     bluetoothService.SendAwake(scanDeviceAddress, priority: null, threshold: 4, scanPeriodMillis: 5000, timeoutMillis: -1, cancellationToken: searchCancellationToken.Token);
                     await sendStatus(AssociateButtonSteps.ReadingData);
@@ -524,13 +528,20 @@ namespace SyteRel.WebApp
                     int firmwareVersion = await firmwareTcs.Task;
                     searchCancellationToken.Cancel();
 
-                    var searchCancellationToken2 = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, new CancellationTokenSource(TimeSpan.FromSeconds(60)).Token);
+                    using var searchTimeoutSource2 = new CancellationTokenSource(TimeSpan.FromSeconds(60));
+                    using var searchCancellationToken2 = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, searchTimeoutSource2.Token);
                     await Task.Delay(TimeSpan.FromSeconds(1));
                     await sendStatus(AssociateButtonSteps.ButtonPress);
 
                     bluetoothService.SendAwake(scanDeviceAddress, priority: null, threshold: 4, scanPeriodMillis: 5000, timeoutMillis: -1, cancellationToken: searchCancellationToken2.Token);
                     var found = await deviceScanner.SearchForDevice("1YP2", 20000);
                     searchCancellationToken2.Cancel();
+                    if (found == null)
+                    {
+                        logger.LogWarning("Associate 1YP2: button not found within the search window");
+                        await sendError(AssociateButtonError.NoDeviceFound);
+                        return;
+                    }
                     var deviceBt = await bluetoothService.Connect(found);
 
                     var masterKey = await plantStore.LoadDeviceMasterKeyUpdate(args.DeviceId, cancellationToken);
@@ -585,7 +596,7 @@ namespace SyteRel.WebApp
                     {
                         // Try to update firmware.
                         if ((deviceConfiguration.Ch1Function == Device1YxxFunction.Scenario) ||
-                            (deviceConfiguration.Ch1Function == Device1YxxFunction.Scenario))
+                            (deviceConfiguration.Ch2Function == Device1YxxFunction.Scenario))
                         {
                             await sendStatus(AssociateButtonSteps.FirmwareUpgrade);
                             var (updateFirmwareSucceeded, newFirmware) = await UpdateFirmware(
@@ -627,6 +638,7 @@ namespace SyteRel.WebApp
                     {
                         logger.LogWarning("Associate 1YP2: Error while sending apply message to the server: {error}", applyConfigurationResponse.FailReason.ToString());
                         await sendError(AssociateButtonError.CommunicationError);
+                        return;
                     }
                     await sendStatus(AssociateButtonSteps.Complete);
                 }
@@ -644,6 +656,11 @@ namespace SyteRel.WebApp
 
             var request = DeleteTalvetorButtonRequest.Parser.ParseJson(message.Payload);
             var requestDevice = plantDataCache.GetDevice(request.ButtonId);
+            if (requestDevice == null)
+            {
+                logger.LogWarning("Cannot find talvetor button with id {id}", request.ButtonId);
+                throw new InvalidOperationException($"Cannot find talvetor button with id {request.ButtonId}");
+            }
 
             var bluetoothService = await bluetoothServiceAccessor.GetBluetoothService();
             if (bluetoothService == null)
@@ -663,6 +680,11 @@ namespace SyteRel.WebApp
             }
 
             var device = await channel.AwakeAndConnect(requestDevice.Address, false, cancellationToken);
+            if (device == null)
+            {
+                logger.LogWarning("Unable to connect to talvetor button");
+                throw new InvalidOperationException("Unable to connect to talvetor button");
+            }
             var result = await channel.ClearMasterKey(device, key);
             await device.Disconnect();
             if (!result)
@@ -994,6 +1016,7 @@ namespace SyteRel.WebApp
                 {
                     logger.LogWarning("Associate device: Error while sending apply message to the server: {error}", applyDeviceConfigurationResponse.FailReason.ToString());
                     await SendError(manager, message, AssociateDeviceError.CommunicationError, cancellationToken);
+                    return;
                 }
                 await SendStatus(manager, message, AssociateDeviceSteps.Complete, cancellationToken);
             }
@@ -1320,7 +1343,7 @@ namespace SyteRel.WebApp
                 }
                 var address = found.Address;
 
-                if (plantDataCache.GetDeviceBySerial(address) == null)
+                if (plantDataCache.GetDeviceBySerial(address)?.Id != args.DeviceId)
                 {
                     logger.LogWarning("Associate again device: not found {address}", address);
                     await SendError(manager, message, AssociateDeviceError.NoDeviceFound, cancellationToken);
@@ -1410,6 +1433,7 @@ namespace SyteRel.WebApp
                 {
                     logger.LogWarning("Associate again device: Error while sending apply message to the server: {error}", associateAgainResponse.FailReason.ToString());
                     await SendError(manager, message, AssociateDeviceError.CommunicationError, cancellationToken);
+                    return;
                 }
                 await SendStatus(manager, message, AssociateDeviceSteps.Complete, cancellationToken);
             }
@@ -1607,6 +1631,7 @@ namespace SyteRel.WebApp
                 {
                     logger.LogWarning("Associate device: Error while sending apply message to the server: {error}", applyDeviceConfigurationResponse.FailReason.ToString());
                     await SendError(manager, message, AssociateDeviceError.CommunicationError, cancellationToken);
+                    return;
                 }
                 await SendStatus(manager, message, AssociateDeviceSteps.Complete, cancellationToken);
             }
