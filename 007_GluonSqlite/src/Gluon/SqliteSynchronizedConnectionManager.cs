@@ -50,7 +50,7 @@ namespace Gluon
 
         public async Task<DbConnection> GetConnectionAsync(CancellationToken cancellationToken)
         {
-            await connectionLock.WaitAsync();
+            await connectionLock.WaitAsync(cancellationToken);
 
             try
             {
