@@ -73,7 +73,7 @@ namespace GluonSqlite.Tests
             var full = new AdapterValues
             {
                 Id = 1, Amount = 12.34m, Discount = -0.5m, Duration = TimeSpan.FromMinutes(90), Timeout = TimeSpan.FromTicks(7),
-                Address = IPAddress.Parse("fe80::1"), Tags = ["a", null, "c"], Numbers = [1, -2, 3], Ids = [long.MaxValue, 0]
+                Address = IPAddress.Parse("fe80::1"), Tags = ["a", null, "c", "d,e"], Numbers = [1, -2, 3], Ids = [long.MaxValue, 0]
             };
             var empty = new AdapterValues { Id = 2 };
             using var context = NewFactory().CreateContext();

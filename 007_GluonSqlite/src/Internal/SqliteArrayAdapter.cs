@@ -16,10 +16,9 @@ namespace Gluon.Sqlite.Internal
     public sealed class SqliteArrayAdapter<TElement> : IPropertyAdapter<TElement[]>, IPropertyAdapter
     {
         /// <summary>
-        /// Reading splits on both ',' and ';' although writing only uses ';', so a string element
-        /// "a,b" is written as "a,b" and read back as two elements.
+        /// Reading splits on ';' only, the same separator that writing uses.
         /// </summary>
-        private static readonly char[] arraySplitChars = [',', ';'];
+        private static readonly char[] arraySplitChars = [';'];
 
         public Type PropertyType => typeof(TElement[]);
 
@@ -31,10 +30,11 @@ namespace Gluon.Sqlite.Internal
             {
                 try
                 {
-                    // An empty array is written as an empty string and read back as one element:
-                    // [""] for strings, while for int the conversion of "" fails and is rethrown
-                    // below.
-                    return record.GetValue(index).ToString().Split(arraySplitChars).Select(i => i == "NULL" ? default(TElement) : (TElement)Convert.ChangeType(i, typeof(TElement))).ToArray();
+                    // An empty array is written as an empty string and read back as an empty array.
+                    var text = record.GetValue(index).ToString();
+                    if (text.Length == 0)
+                        return Array.Empty<TElement>();
+                    return text.Split(arraySplitChars).Select(i => i == "NULL" ? default(TElement) : (TElement)Convert.ChangeType(i, typeof(TElement))).ToArray();
                 }
                 catch (Exception e)
                 {
