@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Threading;
@@ -79,8 +80,11 @@ namespace GluonSqlite.Tests
             using var context = NewFactory().CreateContext();
             await context.ExecuteNonQueryAsync(
                 "CREATE TABLE adapter_values (id INTEGER PRIMARY KEY, amount TEXT, discount TEXT, duration INTEGER, timeout INTEGER, address TEXT, tags TEXT, numbers TEXT, ids TEXT)", CancellationToken.None);
+            // Written under a culture with a decimal comma, read under another.
+            CultureInfo.CurrentCulture = new CultureInfo("it-IT");
             await context.InsertAsync(full, CancellationToken.None);
             await context.InsertAsync(empty, CancellationToken.None);
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 
             var read = (await context.ExecuteQueryAsync<AdapterValues>("SELECT * FROM adapter_values ORDER BY id", CancellationToken.None)).ToArray();
 

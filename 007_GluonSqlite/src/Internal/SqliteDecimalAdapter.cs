@@ -5,6 +5,7 @@
  */
 using System;
 using System.Data;
+using System.Globalization;
 using Gluon.Model;
 
 namespace Gluon.Sqlite.Internal
@@ -24,9 +25,8 @@ namespace Gluon.Sqlite.Internal
         public void WriteToParameter(object value, IDataParameter parameter)
         {
             parameter.DbType = DbType.String;
-            // decimal.ToString and Convert.ToDecimal both use the current culture, so text written
-            // and read under the same culture round-trips.
-            parameter.Value = value.ToString();
+            // Text is written with the invariant culture, so it reads back under any current culture.
+            parameter.Value = Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         internal static decimal ReadValue(IDataReader record, int index)
@@ -53,7 +53,11 @@ namespace Gluon.Sqlite.Internal
                 case TypeCode.Double:
                     return (decimal)record.GetDouble(index);
                 case TypeCode.String:
-                    return Convert.ToDecimal(record.GetString(index));
+                    // Text written before with a decimal comma reads with the current culture, as it did.
+                    var text = record.GetString(index);
+                    return decimal.TryParse(text, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var parsed)
+                        ? parsed
+                        : Convert.ToDecimal(text);
                 default:
                     throw new InvalidCastException($"can't convert column {index} to {nameof(Decimal)}: {type}");
             }

@@ -1,10 +1,11 @@
 /*
  * Nullable counterpart of the decimal adapter: null columns read as null and null values are
  * written as DBNull. Otherwise reading reuses SqliteDecimalAdapter.ReadValue, and writing stores
- * the value's text.
+ * the value's invariant text.
  */
 using System;
 using System.Data;
+using System.Globalization;
 using Gluon.Model;
 
 namespace Gluon.Sqlite.Internal
@@ -24,7 +25,7 @@ namespace Gluon.Sqlite.Internal
         public void WriteToParameter(object value, IDataParameter parameter)
         {
             parameter.DbType = DbType.String;
-            parameter.Value = value?.ToString() ?? (object)DBNull.Value;
+            parameter.Value = value == null ? DBNull.Value : Convert.ToString(value, CultureInfo.InvariantCulture);
         }        
     }
 }
