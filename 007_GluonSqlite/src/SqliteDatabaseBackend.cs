@@ -106,13 +106,13 @@ namespace Gluon.Sqlite
 
         public override bool IsNumericType(string dbType)
         {
-            // Unlike TryGetType, this prefix check is case-sensitive, so lower-case "integer"
-            // returns false; BOOLEAN and DATETIME are not counted as numeric.
-            if (dbType.StartsWith("INTEGER") ||
-                dbType.StartsWith("FLOAT") ||
-                dbType.StartsWith("DOUBLE") ||
-                dbType.StartsWith("NUMERIC") ||
-                dbType.StartsWith("BIGINTEGER"))
+            // Like TryGetType, this prefix check ignores case, so lower-case "integer"
+            // returns true; BOOLEAN and DATETIME are not counted as numeric.
+            if (dbType.StartsWith("INTEGER", StringComparison.OrdinalIgnoreCase) ||
+                dbType.StartsWith("FLOAT", StringComparison.OrdinalIgnoreCase) ||
+                dbType.StartsWith("DOUBLE", StringComparison.OrdinalIgnoreCase) ||
+                dbType.StartsWith("NUMERIC", StringComparison.OrdinalIgnoreCase) ||
+                dbType.StartsWith("BIGINTEGER", StringComparison.OrdinalIgnoreCase))
                 return true;
             return false;
         }
