@@ -37,7 +37,7 @@ namespace GarlaVia
             // Day is read at Size and month at Size + 1 after offset, with the year fixed to 1970
             // (1972 for 29 February), so an impossible pair such as day 31 of month 2, or a zero
             // byte, makes DateTime throw ArgumentOutOfRangeException.
-            return new Device12B2DailyEvent { Event = Device12B2EventParams.FromBuffer(config, offset).ToDevice12B2Event(), Date = new DateTime(config[offset + Device12B2EventParams.Size + 1] == 2 && config[offset + Device12B2EventParams.Size] == 29 ? 1972 : 1970, config[offset + Device12B2EventParams.Size + 1], config[offset + Device12B2EventParams.Size]) };
+            return new Device12B2DailyEvent { Event = Device12B2EventParams.FromBuffer(config, offset).ToDevice12B2Event(), Date = ReadDate(config, offset + Device12B2EventParams.Size) };
         }
 
         protected override void SerializePeriod(byte[] buffer, int offset)
@@ -62,6 +62,15 @@ namespace GarlaVia
         public IDevice12B2Event Event { get; set; }
 
         protected abstract void SerializePeriod(byte[] buffer, int offset);
+
+        /// <summary>
+        /// The day at offset and the month after it, in 1970, or in 1972 for 29 February.
+        /// </summary>
+        protected static DateTime ReadDate(byte[] buffer, int offset)
+        {
+            int day = buffer[offset], month = buffer[offset + 1];
+            return new DateTime(month == 2 && day == 29 ? 1972 : 1970, month, day);
+        }
 
         public void Serialize(byte[] buffer, int offset)
         {
@@ -193,8 +202,8 @@ namespace GarlaVia
             return new Device12B2YearlyEvent {
                 Event = Device12B2EventParams.FromBuffer(config, offset).ToDevice12B2Event(),
                 Model = (Device12B2ModelType)config[offset + Device12B2EventParams.Size],
-                StartDate = new DateTime(config[offset + Device12B2EventParams.Size + 2] == 2 && config[offset + Device12B2EventParams.Size + 1] == 29 ? 1972 : 1970, config[offset + Device12B2EventParams.Size + 2], config[offset + Device12B2EventParams.Size + 1]),
-                EndDate = new DateTime(config[offset + Device12B2EventParams.Size + 4] == 2 && config[offset + Device12B2EventParams.Size + 3] == 29 ? 1972 : 1970, config[offset + Device12B2EventParams.Size + 4], config[offset + Device12B2EventParams.Size + 3])
+                StartDate = ReadDate(config, offset + Device12B2EventParams.Size + 1),
+                EndDate = ReadDate(config, offset + Device12B2EventParams.Size + 3)
             };
         }
 
