@@ -8,6 +8,7 @@
  * fields holding the current flow are replaced by every new sign-in or sign-up.
  */
 using Velravo.WebApp;
+using IdentityModel;
 using IdentityModel.Client;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -102,10 +103,6 @@ namespace SyteRel {
             return signinRequest.Url;
         }
 
-        private static string Base64UrlEncode(byte[] data) {
-            return Convert.ToBase64String(data).TrimEnd('=').Replace('+', '-').Replace('/', '_');
-        }
-
 
 
 
@@ -133,15 +130,8 @@ namespace SyteRel {
             var state = Guid.NewGuid().ToString("N");
             var redirectUri = Uri.EscapeDataString(RedirectUri);
 
-            var verifierBytes = new byte[32];
-            using (var rng = RandomNumberGenerator.Create()) {
-                rng.GetBytes(verifierBytes);
-            }
-            var codeVerifier = Base64UrlEncode(verifierBytes);
-            string codeChallenge;
-            using (var sha256 = SHA256.Create()) {
-                codeChallenge = Base64UrlEncode(sha256.ComputeHash(Encoding.ASCII.GetBytes(codeVerifier)));
-            }
+            var codeVerifier = Base64Url.Encode(RandomNumberGenerator.GetBytes(32));
+            var codeChallenge = Base64Url.Encode(SHA256.HashData(Encoding.ASCII.GetBytes(codeVerifier)));
 
             var platformService = ServiceProvider.GetRequiredService<IPlatformService>();
             // Takes the first two characters, e.g. "en-US" gives "&language=en"; a language string
