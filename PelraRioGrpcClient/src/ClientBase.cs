@@ -140,10 +140,11 @@ namespace PelraRio.Grpc.Client
             AddClientInfoToRequest(request);
 
             var channelCorrectlyOpenedTcs = new TaskCompletionSource<bool>();
+            var channelCancellationTokenSource = new CancellationTokenSource();
 
             try
             {
-                notificationChannelCancellationTokenSource = new CancellationTokenSource();
+                notificationChannelCancellationTokenSource = channelCancellationTokenSource;
                 notificationChannelCall = Client.OpenNotificationChannel(CreateHeaders(token), cancellationToken: notificationChannelCancellationTokenSource.Token);
                 plantChangedTcs = null;
 
@@ -164,8 +165,9 @@ namespace PelraRio.Grpc.Client
             {
                 Log?.Invoke(this, new LogEventArgs { Exception = ex, Message = $"Exception handling notification channel.", Level = LogLevel.Error });
 
-                notificationChannelCancellationTokenSource?.Cancel();
-                notificationChannelCancellationTokenSource = null;
+                // Only this channel's source is cancelled and cleared: a channel opened since keeps its own.
+                channelCancellationTokenSource.Cancel();
+                Interlocked.CompareExchange(ref notificationChannelCancellationTokenSource, null, channelCancellationTokenSource);
                 NotificationChannelClosed?.Invoke(this, new NotificationChannelClosedEventArgs { Reason = NotificationChannelClosedEventArgs.CloseReason.Error });
 
                 return false;
@@ -258,13 +260,14 @@ namespace PelraRio.Grpc.Client
                 {
                     channelCorrectlyOpenedTcs.TrySetException(ex);
                     NotificationChannelClosed?.Invoke(this, new NotificationChannelClosedEventArgs { Reason = NotificationChannelClosedEventArgs.CloseReason.Error });
-                    notificationChannelCancellationTokenSource = null;
+                    Interlocked.CompareExchange(ref notificationChannelCancellationTokenSource, null, channelCancellationTokenSource);
                     keepAliveTimer?.Dispose();
                     return;
                 }
 
                 keepAliveTimer?.Dispose();
                 Log?.Invoke(this, new LogEventArgs { Level = LogLevel.Information, Message = $"Stream closed." });
+                Interlocked.CompareExchange(ref notificationChannelCancellationTokenSource, null, channelCancellationTokenSource);
                 NotificationChannelClosed?.Invoke(this, new NotificationChannelClosedEventArgs { Reason = NotificationChannelClosedEventArgs.CloseReason.Gracefully });
                 channelCorrectlyOpenedTcs.TrySetResult(false);
             }
