@@ -151,7 +151,8 @@ namespace GarlaVia
             var timeStart = new TimeSpan(HourStart, MinuteStart, 0);
             var timeStop = new TimeSpan(HourStop, MinuteStop, 0);
             
-            // Null only when both bytes are zero; 2 minutes and 0 seconds gives 00:02:00.
+            // Null only when both bytes are zero (a pulse or cyclic event then reads a zero duration);
+            // 2 minutes and 0 seconds gives 00:02:00.
             var pulseDuration = PulseDurationMin + PulseDurationSec != 0 ?
                 new TimeSpan(0, PulseDurationMin, PulseDurationSec) : null as TimeSpan?;
 
@@ -166,11 +167,11 @@ namespace GarlaVia
             }
             else if (function == Device12B2Function.Pulse)
             {
-                result = new Device12B2PulseEvent { Time = timeStart, PulseDuration = pulseDuration.Value };
+                result = new Device12B2PulseEvent { Time = timeStart, PulseDuration = pulseDuration.GetValueOrDefault() };
             }
             else if (function == Device12B2Function.Cyclic)
             {
-                result = new Device12B2CyclicEvent { Start = timeStart, Stop = timeStop, PulseDuration = pulseDuration.Value, PauseDuration = new TimeSpan(0, PauseDurationMin, PauseDurationSec) };
+                result = new Device12B2CyclicEvent { Start = timeStart, Stop = timeStop, PulseDuration = pulseDuration.GetValueOrDefault(), PauseDuration = new TimeSpan(0, PauseDurationMin, PauseDurationSec) };
             }
             else
             {

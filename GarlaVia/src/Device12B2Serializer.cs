@@ -466,12 +466,17 @@ namespace GarlaVia
             var buffer = new Byte[7];
             buffer[0] = 1;
 
-            if (data.LocationType == CoordinateType.LatLng)
+            // The USA's country code is the coordinates marker, so a USA city is written as its
+            // coordinates, which the parse turns back into the nearest city.
+            var usaCity = data.LocationType == CoordinateType.ZipCode && data.Country == CountryType.Usa
+                ? DeviceGeoUtilities.GetCityByName(CountryType.Usa, data.CityState, data.City) : null;
+
+            if (data.LocationType == CoordinateType.LatLng || usaCity != null)
             {
                 buffer[1] = 0x11;
                 buffer[2] = 0x00;
-                buffer[3] = (Byte) data.Latitude.Value;
-                BitUtils.PutInt16(data.Longitude.Value, buffer, 4, true);
+                buffer[3] = (Byte) (usaCity?.Latitude ?? data.Latitude.Value);
+                BitUtils.PutInt16(usaCity?.Longitude ?? data.Longitude.Value, buffer, 4, true);
             }
             else
             {
@@ -497,7 +502,7 @@ namespace GarlaVia
                 buffer[5] = 0x00;
             }
 
-            buffer[6] = (Byte) (Int32) ((data.TimezoneOffset ?? 0) * 10);
+            buffer[6] = (Byte) (Int32) ((data.TimezoneOffset ?? usaCity?.TimezoneOffset ?? 0) * 10);
 
             return buffer;
         }

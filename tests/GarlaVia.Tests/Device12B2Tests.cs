@@ -78,14 +78,36 @@ namespace GarlaVia.Tests
             // An astro off pulse, and the 29th of February as a yearly event's end and a daily event's date.
             ((Device12B2AstroEvent)data.YearlyEvents.First().Event).PulseDuration = TimeSpan.FromSeconds(30);
             data.YearlyEvents.First().EndDate = data.DailyEvents.ElementAt(1).Date = new DateTime(1972, 2, 29);
+            // A pulse and a cyclic event with no pulse duration.
+            data.DailyEvents = data.DailyEvents.Concat(new[]
+            {
+                new Device12B2DailyEvent { Date = new DateTime(1970, 5, 1), Event = new Device12B2PulseEvent { Time = new TimeSpan(6, 0, 0) } },
+                new Device12B2DailyEvent { Date = new DateTime(1970, 5, 2), Event = new Device12B2CyclicEvent { Start = new TimeSpan(6, 0, 0), Stop = new TimeSpan(7, 0, 0), PauseDuration = TimeSpan.FromMinutes(1) } }
+            }).ToArray();
 
             var bytes = serializer.Serialize(data, NfcCommand.UpdateProgram, null);
             var read = (Device12B2Data)serializer.Deserialize(bytes, "12B2");
 
             Assert.Equal(JsonSupport.Serialize(data), JsonSupport.Serialize(read));
             Assert.IsType<Device12B2AstroEvent>(read.YearlyEvents.Single().Event);
-            Assert.Equal(new[] { typeof(Device12B2CyclicEvent), typeof(Device12B2PulseEvent), typeof(Device12B2RandomEvent) },
+            Assert.Equal(new[] { typeof(Device12B2CyclicEvent), typeof(Device12B2PulseEvent), typeof(Device12B2RandomEvent), typeof(Device12B2PulseEvent), typeof(Device12B2CyclicEvent) },
                 read.DailyEvents.Select(e => e.Event.GetType()));
+        }
+
+        [Fact]
+        public void UsaCityRoundTripsThroughBytesAsItsCoordinates()
+        {
+            var serializer = new Device12B2Serializer();
+            var data = Sample();
+            data.Country = CountryType.Usa;
+            data.CityState = "Arizona";
+            data.City = "Phoenix";
+            data.ZipCode = null;
+            data.TimezoneOffset = null;
+
+            var read = (Device12B2Data)serializer.Deserialize(serializer.Serialize(data, NfcCommand.UpdateProgram, null), "12B2");
+
+            Assert.Equal((CoordinateType.ZipCode, CountryType.Usa, "Arizona", "Phoenix"), (read.LocationType, read.Country.Value, read.CityState, read.City));
         }
 
         [Fact]
