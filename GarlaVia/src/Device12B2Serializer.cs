@@ -466,17 +466,17 @@ namespace GarlaVia
             var buffer = new Byte[7];
             buffer[0] = 1;
 
-            // The USA's country code is the coordinates marker, so a USA city is written as its
-            // coordinates, which the parse turns back into the nearest city.
-            var usaCity = data.LocationType == CoordinateType.ZipCode && data.Country == CountryType.Usa
-                ? DeviceGeoUtilities.GetCityByName(CountryType.Usa, data.CityState, data.City) : null;
+            // A USA or Mexican city is written as its coordinates, which the parse turns back into the
+            // nearest city: the USA's country code is the coordinates marker, and Mexico has none.
+            var cityByName = data.LocationType == CoordinateType.ZipCode && (data.Country == CountryType.Usa || data.Country == CountryType.Mexico)
+                ? DeviceGeoUtilities.GetCityByName(data.Country.Value, data.CityState, data.City) : null;
 
-            if (data.LocationType == CoordinateType.LatLng || usaCity != null)
+            if (data.LocationType == CoordinateType.LatLng || cityByName != null)
             {
                 buffer[1] = 0x11;
                 buffer[2] = 0x00;
-                buffer[3] = (Byte) (usaCity?.Latitude ?? data.Latitude.Value);
-                BitUtils.PutInt16(usaCity?.Longitude ?? data.Longitude.Value, buffer, 4, true);
+                buffer[3] = (Byte) (cityByName?.Latitude ?? data.Latitude.Value);
+                BitUtils.PutInt16(cityByName?.Longitude ?? data.Longitude.Value, buffer, 4, true);
             }
             else
             {
@@ -502,7 +502,7 @@ namespace GarlaVia
                 buffer[5] = 0x00;
             }
 
-            buffer[6] = (Byte) (Int32) ((data.TimezoneOffset ?? usaCity?.TimezoneOffset ?? 0) * 10);
+            buffer[6] = (Byte) (Int32) ((data.TimezoneOffset ?? cityByName?.TimezoneOffset ?? 0) * 10);
 
             return buffer;
         }

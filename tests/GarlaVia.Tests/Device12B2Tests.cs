@@ -94,20 +94,22 @@ namespace GarlaVia.Tests
                 read.DailyEvents.Select(e => e.Event.GetType()));
         }
 
-        [Fact]
-        public void UsaCityRoundTripsThroughBytesAsItsCoordinates()
+        [Theory]
+        [InlineData(CountryType.Usa, "Arizona", "Phoenix")]
+        [InlineData(CountryType.Mexico, null, "Chihuahua")]
+        public void CityRoundTripsThroughBytesAsItsCoordinates(CountryType country, string state, string city)
         {
             var serializer = new Device12B2Serializer();
             var data = Sample();
-            data.Country = CountryType.Usa;
-            data.CityState = "Arizona";
-            data.City = "Phoenix";
+            data.Country = country;
+            data.CityState = state;
+            data.City = city;
             data.ZipCode = null;
             data.TimezoneOffset = null;
 
             var read = (Device12B2Data)serializer.Deserialize(serializer.Serialize(data, NfcCommand.UpdateProgram, null), "12B2");
 
-            Assert.Equal((CoordinateType.ZipCode, CountryType.Usa, "Arizona", "Phoenix"), (read.LocationType, read.Country.Value, read.CityState, read.City));
+            Assert.Equal((CoordinateType.ZipCode, country, state, city), (read.LocationType, read.Country.Value, read.CityState, read.City));
         }
 
         [Fact]
